@@ -1,0 +1,13 @@
+using Microsoft.Maui.Controls;
+
+namespace dalrabex.Resources.Styles
+{
+    public partial class Colors : ResourceDictionary
+    {
+        public Colors()
+        {
+            // Loads the colours declared in XAML; without it, key lookups fail.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Acr.UserDialogs;
+using dalrabex.Helpers;
+using dalrabex.Models;
+using Microcharts;
+using SkiaSharp;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace dalrabex.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class FaltasPage : BaseView
+    {
+        public FaltasPage(CarouselListing aluno)
+        {
+            InitializeComponent();
+
+            NomeAluno.Text = aluno.NomeAluno;
+            BufferImage.Source = new UriImageSource
+            {
+                Uri = new Uri(aluno.PhotoGUID),
+                CachingEnabled = false
+            };
+            // Runs on a thread-pool thread so the constructor returns without waiting for the
+            // data.
+            Task.Run((Action)LoadData);
+        }
+
+        public FaltasPage() => InitializeComponent();
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+
+            // Reloads only while the list has no ItemsSource, so reappearing after data is bound
+            // does not fetch again; a page built with the parameterless constructor loads here on
+            // first appearance.
+            if (ListaFaltas.ItemsSource == null)
+                Task.Run((Action)LoadData);
+        }
+
+        private bool _loading = true;
+        public bool Loading
+        {
+            get => _loading;
+            set
+            {
+                // Raises PropertyChanged only on a real change, so bindings are not refreshed for
+                // repeated assignments.
+                if (_loading == value) return;
+                _loading = value;
+                OnPropertyChanged();
+            }
+        }
+
+        private List<string> _imageList;
+        /// <summary>
+        /// Created on first read, so ImageList never returns null.
+        /// </summary>
+        public List<string> ImageList => _imageList ?? (_imageList = new List<string>());
+
+        private string _slideImage;
+        public string SlideImage
+        {
+            get => _slideImage;
+            set
+            {
+                if (_slideImage == value) return;
+                _slideImage = value;
+                OnPropertyChanged();
+            }
+        }
+
+        private async void LoadData()
+        {
+        }
+    }
+}
