@@ -1,6 +1,6 @@
 namespace dalrabex.Resources.Styles
 {
-    public partial class COLEGIO_EVRETIX : global::Microsoft.Maui.Controls.ResourceDictionary
+    public partial class COLEGIO_EVRETIX : global::Xamarin.Forms.ResourceDictionary
     {
         public COLEGIO_EVRETIX()
         {

@@ -1,6 +1,6 @@
 namespace dalrabex.Resources.Styles
 {
-    public partial class COLEGIO_RALNETRA : global::Microsoft.Maui.Controls.ResourceDictionary
+    public partial class COLEGIO_RALNETRA : global::Xamarin.Forms.ResourceDictionary
     {
         public COLEGIO_RALNETRA()
         {

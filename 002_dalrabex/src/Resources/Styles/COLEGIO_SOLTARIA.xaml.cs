@@ -1,6 +1,6 @@
 namespace dalrabex.Resources.Styles
 {
-    public partial class COLEGIO_SOLTARIA : global::Microsoft.Maui.Controls.ResourceDictionary
+    public partial class COLEGIO_SOLTARIA : global::Xamarin.Forms.ResourceDictionary
     {
         public COLEGIO_SOLTARIA()
         {

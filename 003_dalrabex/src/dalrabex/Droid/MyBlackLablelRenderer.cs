@@ -31,7 +31,7 @@ namespace dalrabex.Droid
                 }
 
                 // Every label is drawn black, whatever TextColor the Forms element sets.
-                Control.SetTextColor(Color.ParseColor("#000000"));
+                Control.SetTextColor(Android.Graphics.Color.ParseColor("#000000"));
 
             }
         }

@@ -1,0 +1,359 @@
+// Stand-in for the Android host: the main thread (a queue pumped until the app is idle), timers on a clock that
+// `wait` moves, the screen printed as text, and a person's input (tap, type, back, open, answer, wait).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
+using Xamarin.Forms.Internals;
+
+namespace Xamarin.Forms.Platform.Android
+{
+    public class AndroidHost : SynchronizationContext
+    {
+        public static AndroidHost Current { get; private set; } = new AndroidHost();
+
+        readonly Queue<Action> _queue = new Queue<Action>();
+        readonly List<(DateTime due, TimeSpan interval, Func<bool> callback)> _timers = new List<(DateTime, TimeSpan, Func<bool>)>();
+        readonly ConditionalWeakTable<Element, IVisualElementRenderer> _renderers = new ConditionalWeakTable<Element, IVisualElementRenderer>();
+        readonly List<(string text, Action action)> _targets = new List<(string, Action)>();
+        readonly List<Element> _inputs = new List<Element>();
+        int _pending;
+        DateTime _now = DateTime.Now;
+        object _dialog;
+
+        public global::Android.App.Activity Activity { get; private set; }
+        public Application Application { get; private set; }
+        public List<string> Messages { get; } = new List<string>();
+        public DateTime Now => _now;
+
+        // Launches the activity marked MainLauncher in the given assembly, as Android does.
+        public static AndroidHost Launch(Assembly head)
+        {
+            Current = new AndroidHost();
+            SetSynchronizationContext(Current);
+            var type = head.GetTypes().First(t => t.GetCustomAttribute<global::Android.App.ActivityAttribute>()?.MainLauncher == true);
+            var activity = (global::Android.App.Activity)System.Activator.CreateInstance(type);
+            Current.Activity = activity;
+            activity.PerformCreate(new global::Android.OS.Bundle());
+            activity.PerformResume();
+            Current.Settle();
+            return Current;
+        }
+
+        public void Load(Application application)
+        {
+            Application = application;
+            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (p, a) => Show(a, "[alert] " + a.Title + ": " + a.Message));
+            MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, (p, a) => Show(a, "[sheet] " + a.Title));
+            MessagingCenter.Subscribe<Page, PromptArguments>(this, Page.PromptSignalName, (p, a) => Show(a, "[prompt] " + a.Title + ": " + a.Message));
+            Post(() => ShowPage(CurrentPage()));
+        }
+
+        void Show(object dialog, string text)
+        {
+            _dialog = dialog;
+            Log(text);
+        }
+
+        public void Log(string message)
+        {
+            lock (Messages) Messages.Add(message);
+        }
+
+        public void Post(Action action)
+        {
+            lock (_queue) _queue.Enqueue(action);
+        }
+
+        public override void Post(SendOrPostCallback d, object state) => Post(() => d(state));
+        public override void Send(SendOrPostCallback d, object state) => d(state);
+        public override void OperationStarted() => Interlocked.Increment(ref _pending);
+        public override void OperationCompleted() => Interlocked.Decrement(ref _pending);
+
+        public void StartTimer(TimeSpan interval, Func<bool> callback)
+        {
+            lock (_timers) _timers.Add((_now + interval, interval, callback));
+        }
+
+        // Runs the main thread until the app has nothing left to do, or waits for a person (a dialog).
+        public void Settle(int timeoutMs = 20000)
+        {
+            var previous = SynchronizationContext.Current;
+            SetSynchronizationContext(this);
+            var deadline = DateTime.UtcNow.AddMilliseconds(timeoutMs);
+            var idleSince = DateTime.MaxValue;
+            while (DateTime.UtcNow < deadline)
+            {
+                Action next = null;
+                lock (_queue) if (_queue.Count > 0) next = _queue.Dequeue();
+                if (next != null)
+                {
+                    next();
+                    idleSince = DateTime.MaxValue;
+                    continue;
+                }
+                if (_pending <= 0 || _dialog != null)
+                {
+                    if (idleSince == DateTime.MaxValue) idleSince = DateTime.UtcNow;
+                    else if ((DateTime.UtcNow - idleSince).TotalMilliseconds > 30) break;
+                }
+                Thread.Sleep(2);
+            }
+            SetSynchronizationContext(previous);
+        }
+
+        public void Wait(TimeSpan time)
+        {
+            var end = _now + time;
+            while (true)
+            {
+                (DateTime due, TimeSpan interval, Func<bool> callback) timer;
+                lock (_timers)
+                {
+                    timer = _timers.Where(t => t.due <= end).OrderBy(t => t.due).FirstOrDefault();
+                    if (timer.callback == null) break;
+                    _timers.Remove(timer);
+                }
+                _now = timer.due;
+                Post(() =>
+                {
+                    if (timer.callback())
+                        StartTimer(timer.interval, timer.callback);
+                });
+                Settle();
+            }
+            _now = end;
+        }
+
+        public Page CurrentPage()
+        {
+            var main = Application?.MainPage;
+            if (main == null) return null;
+            var modal = main.Navigation.ModalStack.LastOrDefault();
+            if (modal != null) return Top(modal);
+            return Top(main);
+        }
+
+        static Page Top(Page page)
+        {
+            if (page is Shell shell)
+            {
+                var content = shell.CurrentItem?.CurrentItem?.CurrentItem;
+                if (shell.CurrentItem?.CurrentItem?.Navigation.NavigationStack.Count > 1)
+                    return shell.CurrentItem.CurrentItem.Navigation.NavigationStack.Last();
+                return content == null ? null : ((IShellContentController)content).GetOrCreateContent();
+            }
+            if (page is NavigationPage nav) return Top(nav.CurrentPage);
+            if (page is TabbedPage tabs) return Top(tabs.CurrentPage);
+            return page;
+        }
+
+        Page _shown;
+
+        void ShowPage(Page page)
+        {
+            if (page == _shown) return;
+            _shown?.SendDisappearing();
+            _shown = page;
+            page?.SendAppearing();
+        }
+
+        // Prints the current screen: the page title, then the visible texts, entries, buttons, list items and tabs.
+        public string Screen()
+        {
+            Settle();
+            var page = CurrentPage();
+            ShowPage(page);
+            Settle();
+            page = CurrentPage();
+            _targets.Clear();
+            _inputs.Clear();
+            var sb = new StringBuilder();
+            sb.AppendLine("== " + page?.Title);
+            if (page != null) Walk(page, sb, null);
+            if (Application.MainPage is Shell shell && page != null && shell.Navigation.ModalStack.Count == 0)
+                foreach (var item in shell.Items)
+                    foreach (var section in item.Items.Where(s => s.IsVisible && s.Items.Any(c => c.IsVisible)))
+                    {
+                        var s = section;
+                        sb.AppendLine("[tab] " + section.Title + (shell.CurrentItem?.CurrentItem == section ? " *" : ""));
+                        _targets.Add((section.Title, () => shell.CurrentItem.CurrentItem = s));
+                    }
+            lock (Messages)
+            {
+                foreach (var m in Messages) sb.AppendLine(m);
+                Messages.Clear();
+            }
+            return sb.ToString();
+        }
+
+        void Renderer(Element element)
+        {
+            if (_renderers.TryGetValue(element, out _)) return;
+            var type = Registrar.Registered.GetHandlerType(element.GetType());
+            if (type == null || !typeof(IVisualElementRenderer).IsAssignableFrom(type)) return;
+            var renderer = (IVisualElementRenderer)System.Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { Forms.Context }, null);
+            renderer.SetElement((VisualElement)element);
+            _renderers.Add(element, renderer);
+        }
+
+        public IVisualElementRenderer GetRenderer(Element element) => _renderers.TryGetValue(element, out var r) ? r : null;
+
+        void Walk(Element element, StringBuilder sb, Action tap)
+        {
+            if (element is VisualElement ve && !ve.IsVisible) return;
+            Renderer(element);
+            if (element is View view)
+            {
+                var gesture = view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
+                if (gesture != null) tap = () => gesture.SendTapped(view);
+            }
+            switch (element)
+            {
+                case Label label:
+                    var text = label.FormattedText?.ToString() ?? label.Text;
+                    if (!string.IsNullOrWhiteSpace(text))
+                    {
+                        sb.AppendLine(text);
+                        if (tap != null) _targets.Add((text, tap));
+                    }
+                    return;
+                case Button button:
+                    sb.AppendLine("[" + button.Text + "]");
+                    _targets.Add((button.Text, () => ((IButtonController)button).SendClicked()));
+                    return;
+                case InputView input:
+                    var name = input.StyleId ?? (input as Entry)?.Placeholder ?? (input as Editor)?.Placeholder;
+                    sb.AppendLine("[" + name + ": " + input.GetValue(input is Entry ? Entry.TextProperty : Editor.TextProperty) + "]");
+                    _inputs.Add(input);
+                    return;
+                case ListView list:
+                    WalkItems(list, list.ItemsSource, list.IsGroupingEnabled, list.ItemTemplate, list.GroupHeaderTemplate, sb,
+                        (item, cell, g, i) => () => list.NotifyRowTapped(g, i, cell));
+                    return;
+                case ItemsView items:
+                    var grouped = items is GroupableItemsView gv && gv.IsGrouped;
+                    var header = (items as GroupableItemsView)?.GroupHeaderTemplate;
+                    if (items.ItemsSource == null || !items.ItemsSource.Cast<object>().Any())
+                    {
+                        if (items.EmptyView is string empty) sb.AppendLine(empty);
+                        else if (items.EmptyView is Element e) Walk(e, sb, tap);
+                        return;
+                    }
+                    WalkItems(items, items.ItemsSource, grouped, items.ItemTemplate, header, sb,
+                        (item, cell, g, i) => items is SelectableItemsView sel ? () => sel.SelectedItem = item : (Action)null);
+                    return;
+            }
+            foreach (var child in ((IElementController)element).LogicalChildren.ToList())
+                Walk(child, sb, tap);
+        }
+
+        void WalkItems(Element owner, System.Collections.IEnumerable source, bool grouped, DataTemplate template, DataTemplate header,
+            StringBuilder sb, Func<object, Cell, int, int, Action> tapFor)
+        {
+            if (source == null) return;
+            var g = 0;
+            foreach (var group in grouped ? source.Cast<object>() : new object[] { source })
+            {
+                if (grouped && header != null) WalkItem(owner, header, group, sb, null);
+                var i = 0;
+                foreach (var item in (System.Collections.IEnumerable)group)
+                {
+                    var content = WalkItem(owner, template, item, sb, null, (cell) => tapFor(item, cell, g, i));
+                    i++;
+                }
+                g++;
+            }
+        }
+
+        object WalkItem(Element owner, DataTemplate template, object item, StringBuilder sb, Action tap, Func<Cell, Action> tapFor = null)
+        {
+            if (template is DataTemplateSelector selector) template = selector.SelectTemplate(item, owner);
+            var content = template?.CreateContent() as Element;
+            if (content == null)
+            {
+                sb.AppendLine(item?.ToString());
+                return null;
+            }
+            content.BindingContext = item;
+            content.Parent = owner;
+            var cell = content as Cell;
+            tap = tapFor?.Invoke(cell) ?? tap;
+            if (content is ViewCell vc) Walk(vc.View, sb, tap);
+            else if (content is TextCell tc)
+            {
+                sb.AppendLine(tc.Text);
+                if (tap != null) _targets.Add((tc.Text, tap));
+            }
+            else Walk(content, sb, tap);
+            return content;
+        }
+
+        // A person's input; returns the screen after it.
+        public string Run(string line)
+        {
+            line = line.Trim();
+            var space = line.IndexOf(' ');
+            var verb = space < 0 ? line : line.Substring(0, space);
+            var arg = space < 0 ? "" : line.Substring(space + 1);
+            SetSynchronizationContext(this);
+            if (_targets.Count == 0 && _inputs.Count == 0) Screen();
+            switch (verb)
+            {
+                case "tap":
+                    var target = _targets.LastOrDefault(t => t.text == arg);
+                    if (target.action == null) target = _targets.LastOrDefault(t => t.text != null && t.text.Trim() == arg.Trim());
+                    if (target.action == null) return "no element '" + arg + "' on screen\n" + Screen();
+                    Post(target.action);
+                    break;
+                case "type":
+                    var input = _inputs.FirstOrDefault(i => arg.StartsWith(i.StyleId + " ") && i.StyleId != null)
+                        ?? _inputs.FirstOrDefault(i => Placeholder(i) != null && arg.StartsWith(Placeholder(i) + " "));
+                    if (input == null) return "no entry in '" + arg + "'\n" + Screen();
+                    var key = arg.StartsWith(input.StyleId + " ") && input.StyleId != null ? input.StyleId : Placeholder(input);
+                    var value = arg.Substring(key.Length + 1);
+                    Post(() => input.SetValue(input is Entry ? Entry.TextProperty : Editor.TextProperty, value));
+                    break;
+                case "back":
+                    Post(async () =>
+                    {
+                        var main = Application.MainPage;
+                        if (main.Navigation.ModalStack.Count > 0) await main.Navigation.PopModalAsync();
+                        else if (main is Shell sh && sh.CurrentItem.CurrentItem.Navigation.NavigationStack.Count > 1) await sh.GoToAsync("..");
+                        else main.SendBackButtonPressed();
+                    });
+                    break;
+                case "open":
+                    Post(async () => await Shell.Current.GoToAsync(arg));
+                    break;
+                case "answer":
+                    var dialog = _dialog;
+                    _dialog = null;
+                    switch (dialog)
+                    {
+                        case AlertArguments a: a.SetResult(arg == a.Accept); break;
+                        case ActionSheetArguments s: s.SetResult(arg); break;
+                        case PromptArguments p: p.SetResult(arg == p.Cancel ? null : arg); break;
+                        default: return "no dialog on screen\n" + Screen();
+                    }
+                    break;
+                case "wait":
+                    Wait(TimeSpan.FromSeconds(double.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)));
+                    break;
+                default:
+                    if (!Extra.TryGetValue(verb, out var handler)) return "unknown command '" + verb + "'\n" + Screen();
+                    Post(() => handler(arg));
+                    break;
+            }
+            return Screen();
+        }
+
+        // Commands that stand-ins of devices add (the camera's `scan`, the file picker's `pick`).
+        public static Dictionary<string, Action<string>> Extra { get; } = new Dictionary<string, Action<string>>();
+
+        static string Placeholder(Element e) => (e as Entry)?.Placeholder ?? (e as Editor)?.Placeholder;
+    }
+}

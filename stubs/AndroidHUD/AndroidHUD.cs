@@ -1,0 +1,5 @@
+// Stand-in for AndroidHUD: the head only imports its namespace.
+namespace AndroidHUD
+{
+    public class AndHUD { }
+}

@@ -1,0 +1,136 @@
+// Stand-in for Xamarin.Essentials: its netstandard build throws for these APIs, so they work here on this
+// machine: preferences and secure storage in a file under the app's data folder, connectivity from the
+// network interfaces, the main thread as Xamarin.Forms runs it.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+
+namespace Xamarin.Essentials
+{
+    public static class Platform
+    {
+        public static Android.App.Activity CurrentActivity { get; private set; }
+
+        public static void Init(Android.App.Activity activity, Android.OS.Bundle bundle) => CurrentActivity = activity;
+
+        public static void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults) { }
+    }
+
+    public enum NetworkAccess { Unknown = 0, None = 1, Local = 2, ConstrainedInternet = 3, Internet = 4 }
+
+    public class ConnectivityChangedEventArgs : EventArgs
+    {
+        public ConnectivityChangedEventArgs(NetworkAccess access) { NetworkAccess = access; }
+        public NetworkAccess NetworkAccess { get; }
+    }
+
+    public static class Connectivity
+    {
+        // Internet while the machine has a network interface that is up.
+        public static NetworkAccess NetworkAccess =>
+            NetworkInterface.GetAllNetworkInterfaces().Any(n => n.OperationalStatus == OperationalStatus.Up || n.NetworkInterfaceType == NetworkInterfaceType.Loopback)
+                ? NetworkAccess.Internet : NetworkAccess.None;
+
+        public static event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged;
+
+        internal static void Raise() => ConnectivityChanged?.Invoke(null, new ConnectivityChangedEventArgs(NetworkAccess));
+    }
+
+    public static class MainThread
+    {
+        public static bool IsMainThread => true;
+        public static void BeginInvokeOnMainThread(Action action) => Xamarin.Forms.Device.BeginInvokeOnMainThread(action);
+    }
+
+    public static class DeviceInfo
+    {
+        public static Version Version => new Version((int)Android.OS.Build.VERSION.SdkInt >= 30 ? 11 : 10, 0);
+        public static string Platform => "Android";
+    }
+
+    public static class FileSystem
+    {
+        // The app's data folder: DALRABEX_DATA, else a folder under the user's local data.
+        public static string AppDataDirectory
+        {
+            get
+            {
+                var dir = Environment.GetEnvironmentVariable("DALRABEX_DATA");
+                if (string.IsNullOrEmpty(dir))
+                    dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "dalrabex");
+                Directory.CreateDirectory(dir);
+                return dir;
+            }
+        }
+    }
+
+    static class Store
+    {
+        public static Dictionary<string, string> Load(string name)
+        {
+            var path = Path.Combine(FileSystem.AppDataDirectory, name);
+            return File.Exists(path) ? JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(path)) : new Dictionary<string, string>();
+        }
+
+        public static void Save(string name, Dictionary<string, string> values) =>
+            File.WriteAllText(Path.Combine(FileSystem.AppDataDirectory, name), JsonConvert.SerializeObject(values));
+    }
+
+    public static class Preferences
+    {
+        const string File = "preferences.json";
+
+        public static string Get(string key, string defaultValue)
+        {
+            var values = Store.Load(File);
+            return values.TryGetValue(key, out var v) ? v : defaultValue;
+        }
+
+        public static void Set(string key, string value)
+        {
+            var values = Store.Load(File);
+            values[key] = value;
+            Store.Save(File, values);
+        }
+
+        public static void Remove(string key)
+        {
+            var values = Store.Load(File);
+            values.Remove(key);
+            Store.Save(File, values);
+        }
+    }
+
+    public static class SecureStorage
+    {
+        const string File = "securestorage.json";
+
+        public static Task<string> GetAsync(string key)
+        {
+            var values = Store.Load(File);
+            return Task.FromResult(values.TryGetValue(key, out var v) ? v : null);
+        }
+
+        public static Task SetAsync(string key, string value)
+        {
+            var values = Store.Load(File);
+            values[key] = value;
+            Store.Save(File, values);
+            return Task.CompletedTask;
+        }
+
+        public static bool Remove(string key)
+        {
+            var values = Store.Load(File);
+            var removed = values.Remove(key);
+            Store.Save(File, values);
+            return removed;
+        }
+
+        public static void RemoveAll() => Store.Save(File, new Dictionary<string, string>());
+    }
+}
