@@ -25,5 +25,13 @@ namespace Microsoft.AppCenter.Analytics
 
 namespace Microsoft.AppCenter.Crashes
 {
-    public class Crashes { }
+    using System;
+    using System.Collections.Generic;
+
+    public class Crashes
+    {
+        public static List<(Exception error, IDictionary<string, string> properties)> Tracked { get; } = new List<(Exception, IDictionary<string, string>)>();
+
+        public static void TrackError(Exception exception, IDictionary<string, string> properties = null) => Tracked.Add((exception, properties));
+    }
 }

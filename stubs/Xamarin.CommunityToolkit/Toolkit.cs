@@ -29,7 +29,7 @@ namespace Xamarin.CommunityToolkit.ObjectModel
         public ObservableRangeCollection() { }
         public ObservableRangeCollection(IEnumerable<T> items) : base(items) { }
 
-        public void AddRange(IEnumerable<T> items)
+        public void AddRange(IEnumerable<T> items, NotifyCollectionChangedAction notificationMode = NotifyCollectionChangedAction.Add)
         {
             foreach (var item in items) Items.Add(item);
             OnPropertyChanged(new PropertyChangedEventArgs(nameof(Count)));
@@ -43,6 +43,17 @@ namespace Xamarin.CommunityToolkit.ObjectModel
             AddRange(items);
         }
     }
+}
+
+// The app imports these two namespaces and calls none of their members.
+namespace Xamarin.CommunityToolkit.Extensions
+{
+    public static class NavigationExtensions { }
+}
+
+namespace Xamarin.CommunityToolkit.Animations
+{
+    public abstract class AnimationBase { }
 }
 
 namespace Xamarin.CommunityToolkit.Converters

@@ -1,0 +1,6 @@
+namespace dalrabex
+{
+    public static class Constant
+    {
+    }
+}

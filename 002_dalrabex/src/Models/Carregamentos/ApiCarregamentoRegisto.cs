@@ -1,0 +1,6 @@
+namespace dalrabex.Models.Carregamentos
+{
+    public class ApiCarregamentoRegisto
+    {
+    }
+}

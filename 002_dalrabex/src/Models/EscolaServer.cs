@@ -1,0 +1,6 @@
+namespace dalrabex.Models
+{
+    public class EscolaServer
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace dalrabex.Models.Sige
+{
+    public class MovesSige
+    {
+    }
+}

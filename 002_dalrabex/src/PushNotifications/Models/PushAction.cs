@@ -1,0 +1,6 @@
+namespace dalrabex.PushNotifications.Models
+{
+    public class PushAction
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace dalrabex.PushNotifications
+{
+    public class PushNotificationActionService
+    {
+    }
+}

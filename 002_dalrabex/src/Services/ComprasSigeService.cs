@@ -1,0 +1,6 @@
+namespace dalrabex.Services
+{
+    public class ComprasSigeService
+    {
+    }
+}

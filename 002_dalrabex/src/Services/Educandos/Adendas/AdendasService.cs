@@ -1,0 +1,6 @@
+namespace dalrabex.Services.Educandos.Adendas
+{
+    public class AdendasService
+    {
+    }
+}

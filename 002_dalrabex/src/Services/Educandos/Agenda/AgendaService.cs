@@ -1,0 +1,6 @@
+namespace dalrabex.Services.Educandos.Agenda
+{
+    public class AgendaService
+    {
+    }
+}

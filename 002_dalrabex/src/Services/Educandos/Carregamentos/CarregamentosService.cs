@@ -1,0 +1,6 @@
+namespace dalrabex.Services.Educandos.Carregamentos
+{
+    public class CarregamentosService
+    {
+    }
+}

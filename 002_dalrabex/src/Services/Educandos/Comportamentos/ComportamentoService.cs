@@ -1,0 +1,6 @@
+namespace dalrabex.Services.Educandos.Comportamentos
+{
+    public class ComportamentoService
+    {
+    }
+}

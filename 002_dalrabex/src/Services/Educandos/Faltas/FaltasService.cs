@@ -1,0 +1,6 @@
+namespace dalrabex.Services.Educandos.Faltas
+{
+    public class FaltasService
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace dalrabex.Services.Educandos.InovarVersion
+{
+    public class InovarVersionService
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace dalrabex.Services.Educandos.InstrumentosDeAvaliacao
+{
+    public class InstrumentosDeAvaliacaoService
+    {
+    }
+}

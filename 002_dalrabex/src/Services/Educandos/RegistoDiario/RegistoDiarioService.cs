@@ -1,0 +1,6 @@
+namespace dalrabex.Services.Educandos.RegistoDiario
+{
+    public class RegistoDiarioService
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace dalrabex.Services.Educandos.Sumarios
+{
+    public class SumariosService
+    {
+    }
+}

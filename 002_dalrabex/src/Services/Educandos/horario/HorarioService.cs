@@ -1,0 +1,6 @@
+namespace dalrabex.Services.Educandos.horario
+{
+    public class HorarioService
+    {
+    }
+}

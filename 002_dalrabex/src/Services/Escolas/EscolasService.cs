@@ -1,0 +1,6 @@
+namespace dalrabex.Services.Escolas
+{
+    public class EscolasService
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace dalrabex.Services.Sige.Access
+{
+    public class AccessService
+    {
+    }
+}

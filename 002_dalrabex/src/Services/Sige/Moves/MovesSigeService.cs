@@ -1,0 +1,6 @@
+namespace dalrabex.Services.Sige.Moves
+{
+    public class MovesSigeService
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace dalrabex.Services.Sige.Refeicoes
+{
+    public class RefeicoesService
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace dalrabex.Services.Sige.Saldo
+{
+    public class SaldoService
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace dalrabex.Services.UserPreference
+{
+    public class UserPreferencesService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class AtendimentoDetailsViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class AtendimentoViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class AvaliacaoDetailsViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,109 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Threading.Tasks;
+using dalrabex.Helpers;
+using dalrabex.Models;
+using dalrabex.Models.Server;
+using dalrabex.Services;
+using dalrabex.Services.Dialog;
+using dalrabex.Services.RequestProvider;
+using dalrabex.Services.SecureStorage;
+using dalrabex.Services.User;
+using Xamarin.Forms;
+
+namespace dalrabex.ViewModels
+{
+    public class BaseViewModel : ConnectivityTest, INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public DialogService DialogService { get; }
+        public IRequestProvider RestClient { get; }
+        public SecureStorageService SecureDataStore { get; }
+        public UserService UserService { get; }
+        public CacheDataStore<IEnumerableCacheWrapper<AvaliacaoGlobal>> CacheStoreSintesesGlobais { get; }
+        public CacheDataStore<IEnumerableCacheWrapper<AvaliacaoServer>> CacheStoreSintesesDisciplina { get; }
+        public Command GobackCommand { get; }
+
+        public BaseViewModel()
+        {
+            DialogService = DependencyService.Get<DialogService>();
+            RestClient = DependencyService.Get<IRequestProvider>();
+            SecureDataStore = DependencyService.Get<SecureStorageService>();
+            UserService = DependencyService.Get<UserService>();
+            CacheStoreSintesesGlobais = DependencyService.Get<CacheDataStore<IEnumerableCacheWrapper<AvaliacaoGlobal>>>();
+            CacheStoreSintesesDisciplina = DependencyService.Get<CacheDataStore<IEnumerableCacheWrapper<AvaliacaoServer>>>();
+            GobackCommand = new Command(async () => await ExecuteGobackCommand());
+        }
+
+        string title = string.Empty;
+        public string Title
+        {
+            get => title;
+            set { title = value; RaisePropertyChanged(() => Title); }
+        }
+
+        bool isBusy;
+        public bool IsBusy
+        {
+            get => isBusy;
+            set { isBusy = value; RaisePropertyChanged(() => IsBusy); }
+        }
+
+        bool isLoading;
+        public bool IsLoading
+        {
+            get => isLoading;
+            set { isLoading = value; RaisePropertyChanged(() => IsLoading); }
+        }
+
+        bool isOffLine;
+        public bool IsOffLine
+        {
+            get => isOffLine;
+            set { isOffLine = value; RaisePropertyChanged(() => IsOffLine); }
+        }
+
+        Card selected;
+        public Card Selected
+        {
+            get => selected;
+            set { selected = value; RaisePropertyChanged(() => Selected); }
+        }
+
+        string itemId;
+        public string ItemId
+        {
+            get => itemId;
+            set
+            {
+                itemId = value;
+                LoadItemId(value);
+            }
+        }
+
+        // The card whose Id came in the route's ItemId becomes the selected card.
+        public async void LoadItemId(string id)
+        {
+            var cards = await SecureDataStore.GetCredentials();
+            Selected = cards.FirstOrDefault(c => c.Id.ToString() == id) ?? Selected;
+        }
+
+        public virtual async Task ExecuteGobackCommand()
+        {
+            await Shell.Current.GoToAsync("..");
+        }
+
+        public virtual void OnPagePushing(params object[] parameters)
+        {
+        }
+
+        public void RaisePropertyChanged<T>(Expression<Func<T>> property)
+        {
+            var name = ((MemberExpression)property.Body).Member.Name;
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels.Carregamentos
+{
+    public class CarregamentoMBWayViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels.Carregamentos
+{
+    public class CarregamentoPayShopViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

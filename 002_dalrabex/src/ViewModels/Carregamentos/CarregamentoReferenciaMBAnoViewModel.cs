@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels.Carregamentos
+{
+    public class CarregamentoReferenciaMBAnoViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels.Carregamentos
+{
+    public class CarregamentoReferenciaMBViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels.Carregamentos
+{
+    public class CarregamentosPaymentViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

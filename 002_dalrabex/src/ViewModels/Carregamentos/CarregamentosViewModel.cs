@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels.Carregamentos
+{
+    public class CarregamentosViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

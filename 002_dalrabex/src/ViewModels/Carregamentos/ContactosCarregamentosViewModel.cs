@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels.Carregamentos
+{
+    public class ContactosCarregamentosViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

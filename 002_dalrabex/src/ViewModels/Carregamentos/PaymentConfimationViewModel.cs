@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels.Carregamentos
+{
+    public class PaymentConfimationViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

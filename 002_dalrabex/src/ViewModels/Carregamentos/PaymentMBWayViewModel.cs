@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels.Carregamentos
+{
+    public class PaymentMBWayViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels.Carregamentos
+{
+    public class PaymentMethodsViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

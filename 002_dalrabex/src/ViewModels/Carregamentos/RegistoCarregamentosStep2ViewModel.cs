@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels.Carregamentos
+{
+    public class RegistoCarregamentosStep2ViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

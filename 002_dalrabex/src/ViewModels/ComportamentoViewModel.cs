@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class ComportamentoViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class ConsultarAcessoViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class ConsultarHorarioViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

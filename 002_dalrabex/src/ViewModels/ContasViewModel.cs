@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class ContasViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

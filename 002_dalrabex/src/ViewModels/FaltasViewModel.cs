@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class FaltasViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class FirstPageViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

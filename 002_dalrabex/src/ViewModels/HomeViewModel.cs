@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class HomeViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

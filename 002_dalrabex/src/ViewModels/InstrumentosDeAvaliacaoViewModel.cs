@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class InstrumentosDeAvaliacaoViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class JustificacaoFaltasViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class LevantarComprasBarCodeViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class LevantarComprasViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class MessageDetailViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

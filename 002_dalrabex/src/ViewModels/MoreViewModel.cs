@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class MoreViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class NewCardBySigeViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class NewCardViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

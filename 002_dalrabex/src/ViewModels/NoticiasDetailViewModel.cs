@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class NoticiasDetailViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class NoticiasViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class PedirAtendimentoOutroMomentoViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class PedirAtendimentoViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

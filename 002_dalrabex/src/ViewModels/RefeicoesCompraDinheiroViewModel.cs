@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class RefeicoesCompraDinheiroViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class RegisterCardViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class RegistoDiarioDetailsViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class RegistoDiarioReacaoViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

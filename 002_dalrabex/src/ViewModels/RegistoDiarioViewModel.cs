@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class RegistoDiarioViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class SaldoMovimentosDetailsViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

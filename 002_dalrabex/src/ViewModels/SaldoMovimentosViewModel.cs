@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class SaldoMovimentosViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

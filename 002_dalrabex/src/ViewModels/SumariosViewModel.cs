@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class SumariosViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

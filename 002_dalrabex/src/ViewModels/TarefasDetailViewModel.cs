@@ -1,0 +1,9 @@
+namespace dalrabex.ViewModels
+{
+    public class TarefasDetailViewModel : BaseViewModel
+    {
+        public void OnAppearing()
+        {
+        }
+    }
+}

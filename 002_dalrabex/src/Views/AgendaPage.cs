@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace dalrabex.Views
+{
+    public class AgendaPage : BaseView
+    {
+        public AgendaPage()
+        {
+            Title = "Agenda";
+        }
+    }
+}

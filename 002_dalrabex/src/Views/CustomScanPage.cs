@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace dalrabex.Views
+{
+    public class CustomScanPage : BaseView
+    {
+        public CustomScanPage()
+        {
+            Title = "Ler código";
+        }
+    }
+}

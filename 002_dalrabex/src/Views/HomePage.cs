@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace dalrabex.Views
+{
+    public class HomePage : BaseView
+    {
+        public HomePage()
+        {
+            Title = "Cartão";
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace dalrabex.Views
+{
+    public class SearchQrPage : BaseView
+    {
+        public SearchQrPage()
+        {
+            Title = "Ler código";
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace dalrabex.Views
+{
+    public class SelectAcountTypePage : BaseView
+    {
+        public SelectAcountTypePage()
+        {
+            Title = "Adicionar conta";
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace dalrabex.Views
+{
+    public class TarefasPage : BaseView
+    {
+        public TarefasPage()
+        {
+            Title = "Tarefas";
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace dalrabex.Views
+{
+    public class WebViewAlunoPage : BaseView
+    {
+        public WebViewAlunoPage()
+        {
+            Title = "";
+        }
+    }
+}
