@@ -262,21 +262,21 @@ namespace Xamarin.Forms.Platform.Android
                 var i = 0;
                 foreach (var item in (System.Collections.IEnumerable)group)
                 {
-                    var content = WalkItem(owner, template, item, sb, null, (cell) => tapFor(item, cell, g, i));
+                    WalkItem(owner, template, item, sb, null, (cell) => tapFor(item, cell, g, i));
                     i++;
                 }
                 g++;
             }
         }
 
-        object WalkItem(Element owner, DataTemplate template, object item, StringBuilder sb, Action tap, Func<Cell, Action> tapFor = null)
+        void WalkItem(Element owner, DataTemplate template, object item, StringBuilder sb, Action tap, Func<Cell, Action> tapFor = null)
         {
             if (template is DataTemplateSelector selector) template = selector.SelectTemplate(item, owner);
             var content = template?.CreateContent() as Element;
             if (content == null)
             {
                 sb.AppendLine(item?.ToString());
-                return null;
+                return;
             }
             content.BindingContext = item;
             content.Parent = owner;
@@ -289,7 +289,6 @@ namespace Xamarin.Forms.Platform.Android
                 if (tap != null) _targets.Add((tc.Text, tap));
             }
             else Walk(content, sb, tap);
-            return content;
         }
 
         // A person's input; returns the screen after it.

@@ -1,7 +1,5 @@
 using System;
-using System.Collections;
 using System.Globalization;
-using System.Linq;
 using Xamarin.Forms;
 
 namespace dalrabex.Converters
@@ -29,12 +27,6 @@ namespace dalrabex.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture) =>
             value is string s ? !string.IsNullOrEmpty(s) : value != null;
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
-    }
-
-    public class ListIsNotNullOrEmptyConverter : IValueConverter
-    {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture) => value is IEnumerable e && e.Cast<object>().Any();
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
     }
 }
