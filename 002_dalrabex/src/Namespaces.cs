@@ -7,3 +7,17 @@ namespace dalrabex.Converter { }
 namespace dalrabex.Resource { }
 namespace dalrabex.Models.Sige.Request { }
 namespace dalrabex.Models.Sige.Response { }
+namespace dalrabex.DB.Model { }
+namespace dalrabex.Data { }
+namespace dalrabex.Helper { }
+namespace dalrabex.Images { }
+namespace dalrabex.Renderers { }
+namespace dalrabex.Repository { }
+namespace dalrabex.Settings { }
+namespace dalrabex.Utilities { }
+namespace dalrabex.Utility { }
+namespace dalrabex.Utils { }
+namespace dalrabex.Services.Dialogs { }
+namespace dalrabex.Views.Custom { }
+namespace dalrabex.Views.Popups { }
+namespace dalrabex.ViewModels.Sige { }

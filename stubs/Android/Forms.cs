@@ -200,7 +200,16 @@ namespace Xamarin.Forms.Platform.Android
         public string RuntimePlatform => Device.Android;
         public void BeginInvokeOnMainThread(Action action) => AndroidHost.Current.Post(action);
         public Ticker CreateTicker() => new AndroidTicker();
-        public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies();
+        // The app's assemblies as an installed package has them: the loaded ones and all they reference.
+        public Assembly[] GetAssemblies()
+        {
+            var all = AppDomain.CurrentDomain.GetAssemblies().ToList();
+            for (var i = 0; i < all.Count; i++)
+                foreach (var name in all[i].GetReferencedAssemblies())
+                    if (!all.Any(a => a.GetName().Name == name.Name))
+                        try { all.Add(Assembly.Load(name)); } catch (System.IO.FileNotFoundException) { }
+            return all.ToArray();
+        }
         public string GetHash(string input) => GetMD5Hash(input);
 
         public string GetMD5Hash(string input)

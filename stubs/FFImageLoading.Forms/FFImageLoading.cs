@@ -26,6 +26,7 @@ namespace FFImageLoading.Forms
     public class CachedImage : Image
     {
         public int? CacheDuration { get; set; }
+        public bool DownsampleToViewSize { get; set; }
     }
 }
 

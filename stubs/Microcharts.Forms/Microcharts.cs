@@ -27,3 +27,12 @@ namespace Microcharts.Forms
         public Chart Chart { get => (Chart)GetValue(ChartProperty); set => SetValue(ChartProperty, value); }
     }
 }
+
+// The Android head imports this namespace and uses none of it; the Android view draws the same chart.
+namespace Microcharts.Droid
+{
+    public class ChartView
+    {
+        public Chart Chart { get; set; }
+    }
+}

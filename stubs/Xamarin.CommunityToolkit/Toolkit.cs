@@ -7,6 +7,8 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
+using System.Text;
+using System.Windows.Input;
 using Xamarin.Forms;
 
 [assembly: XmlnsDefinition("http://xamarin.com/schemas/2020/toolkit", "Xamarin.CommunityToolkit.Converters")]
@@ -69,5 +71,82 @@ namespace Xamarin.CommunityToolkit.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture) =>
             value != null && parameter != null && (Equals(value, parameter) || value.ToString() == parameter.ToString());
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotImplementedException();
+    }
+}
+
+namespace Xamarin.CommunityToolkit.Behaviors
+{
+    // Formats the entry's text with Mask: each UnMaskedCharacter is one typed character, the others are inserted.
+    public class MaskedBehavior : Behavior<Entry>
+    {
+        public string Mask { get; set; }
+        public char UnMaskedCharacter { get; set; } = 'X';
+
+        protected override void OnAttachedTo(Entry entry)
+        {
+            base.OnAttachedTo(entry);
+            entry.TextChanged += OnTextChanged;
+        }
+
+        protected override void OnDetachingFrom(Entry entry)
+        {
+            entry.TextChanged -= OnTextChanged;
+            base.OnDetachingFrom(entry);
+        }
+
+        void OnTextChanged(object sender, TextChangedEventArgs e)
+        {
+            if (string.IsNullOrEmpty(Mask) || string.IsNullOrEmpty(e.NewTextValue)) return;
+            var typed = new Queue<char>(e.NewTextValue.Where(c => Mask.IndexOf(c) < 0 || c == UnMaskedCharacter));
+            var text = new StringBuilder();
+            foreach (var m in Mask)
+            {
+                if (typed.Count == 0) break;
+                text.Append(m == UnMaskedCharacter ? typed.Dequeue() : m);
+            }
+            if (text.ToString() != e.NewTextValue) ((Entry)sender).Text = text.ToString();
+        }
+    }
+
+    // Moves the focus on to the next entry when this one is completed.
+    public class SetFocusOnEntryCompletedBehavior : Behavior<Entry>
+    {
+        public static readonly BindableProperty NextElementProperty = BindableProperty.CreateAttached("NextElement", typeof(VisualElement), typeof(SetFocusOnEntryCompletedBehavior), null);
+
+        protected override void OnAttachedTo(Entry entry)
+        {
+            base.OnAttachedTo(entry);
+            entry.Completed += (s, e) => ((VisualElement)entry.GetValue(NextElementProperty))?.Focus();
+        }
+    }
+}
+
+namespace Xamarin.CommunityToolkit.Effects
+{
+    // Setting Command makes the view tappable: a tap runs Command with CommandParameter.
+    public static class TouchEffect
+    {
+        public static readonly BindableProperty CommandProperty = BindableProperty.CreateAttached("Command", typeof(ICommand), typeof(TouchEffect), null,
+            propertyChanged: (b, o, n) =>
+            {
+                if (!(b is View view) || view.GestureRecognizers.OfType<TapGestureRecognizer>().Any(g => g.StyleId == nameof(TouchEffect))) return;
+                var tap = new TapGestureRecognizer { StyleId = nameof(TouchEffect) };
+                tap.Tapped += (s, e) =>
+                {
+                    var command = GetCommand(view);
+                    var parameter = view.GetValue(CommandParameterProperty);
+                    if (command?.CanExecute(parameter) == true) command.Execute(parameter);
+                };
+                view.GestureRecognizers.Add(tap);
+            });
+        public static readonly BindableProperty CommandParameterProperty = BindableProperty.CreateAttached("CommandParameter", typeof(object), typeof(TouchEffect), null);
+        public static readonly BindableProperty NativeAnimationProperty = BindableProperty.CreateAttached("NativeAnimation", typeof(bool), typeof(TouchEffect), false);
+
+        public static ICommand GetCommand(BindableObject b) => (ICommand)b.GetValue(CommandProperty);
+        public static void SetCommand(BindableObject b, ICommand value) => b.SetValue(CommandProperty, value);
+        public static object GetCommandParameter(BindableObject b) => b.GetValue(CommandParameterProperty);
+        public static void SetCommandParameter(BindableObject b, object value) => b.SetValue(CommandParameterProperty, value);
+        public static bool GetNativeAnimation(BindableObject b) => (bool)b.GetValue(NativeAnimationProperty);
+        public static void SetNativeAnimation(BindableObject b, bool value) => b.SetValue(NativeAnimationProperty, value);
     }
 }

@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
 
 namespace dalrabex.Tests
@@ -5,12 +8,17 @@ namespace dalrabex.Tests
     public class StartTests
     {
         [Fact]
-        public void ColorsHoldTheKeysTheShellLooksUp()
+        public void TheProgramStartsOnTheShellsTabs()
         {
-            Xamarin.Forms.Forms.Init(new Android.App.Activity(), new Android.OS.Bundle());
-            var colors = new dalrabex.Resources.Styles.Colors();
-            foreach (var key in new[] { "LightPageBackgroundColor", "DarkPageBackgroundColor", "LigthBarText", "DarkBarText", "Accent" })
-                Assert.True(colors.ContainsKey(key), key);
+            Environment.SetEnvironmentVariable("DALRABEX_DATA", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName);
+            var host = AndroidHost.Launch(typeof(dalrabex.Droid.Resource).Assembly);
+
+            var screen = host.Screen();
+            Assert.Contains("[tab] Cartão *", screen);
+            Assert.Contains("[tab] Definições", screen);
+            Assert.DoesNotContain("Início", screen);
+
+            Assert.Contains("[tab] Definições *", host.Run("tap Definições"));
         }
     }
 }

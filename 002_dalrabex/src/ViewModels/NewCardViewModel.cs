@@ -1,7 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using dalrabex.Models;
+using dalrabex.Models.Server;
+using dalrabex.Models.Sige;
+using dalrabex.ViewModels.Base;
+using Xamarin.CommunityToolkit.ObjectModel;
+using Xamarin.Forms;
+
 namespace dalrabex.ViewModels
 {
     public class NewCardViewModel : BaseViewModel
     {
+        public Command CancelCommand { get; }
+        public Command SaveCommand { get; }
+        public Command RegisterCommand { get; }
+
+        public NewCardViewModel()
+        {
+        }
+
+        IdentityServer escola;
+        public IdentityServer Escola
+        {
+            get => escola;
+            set { escola = value; RaisePropertyChanged(() => Escola); }
+        }
+
+        string login;
+        public string Login
+        {
+            get => login;
+            set { login = value; RaisePropertyChanged(() => Login); }
+        }
+
+        string pass;
+        public string Pass
+        {
+            get => pass;
+            set { pass = value; RaisePropertyChanged(() => Pass); }
+        }
+
+        bool requestEnabled;
+        public bool RequestEnabled
+        {
+            get => requestEnabled;
+            set { requestEnabled = value; RaisePropertyChanged(() => RequestEnabled); }
+        }
+
         public void OnAppearing()
         {
         }

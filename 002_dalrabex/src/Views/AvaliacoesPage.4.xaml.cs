@@ -10,22 +10,8 @@ using dalrabex.Helpers;
 
 namespace dalrabex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class AvaliacoesPage : BaseView
 	{
-        /// <summary>
-        /// Page listing a student's assessment results; each row shows a subject and up to four
-        /// grades.
-        /// </summary>
-        public AvaliacoesPage()
-        {
-            InitializeComponent();
-
-            // Runs after InitializeComponent so the XAML-defined controls exist before loading
-            // fills them.
-            this.CarregarAvaliacoes();
-        }
-
         private void HandleScroll_ItemSelected(object sender, SelectedItemChangedEventArgs e)
         {
         }

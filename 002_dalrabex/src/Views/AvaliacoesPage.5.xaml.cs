@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace dalrabex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AvaliacoesPage : BaseView
     {
         private static DataTemplate CreateAvaliacaoItemTemplate()

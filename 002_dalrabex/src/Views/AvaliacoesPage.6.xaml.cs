@@ -5,15 +5,9 @@ using Xamarin.Forms.Xaml;
 
 namespace dalrabex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AvaliacoesPage : BaseView
     {
-        public AvaliacoesPage()
-        {
-            InitializeComponent();
-        }
-
-        private DataTemplate CreateAvaliacaoItemTemplate()
+        private DataTemplate CreateAvaliacaoSemestreItemTemplate()
         {
             // Each call of the factory builds a fresh grid, so every row has its own labels and
             // tap recognizer.
@@ -45,7 +39,7 @@ namespace dalrabex.Views
                 // The command is looked up on the nearest ancestor whose binding context is an
                 // AvaliacoesViewModel, because each row's own context is its item, which has no
                 // ItemTapped member.
-                tapGesture.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("ItemTapped", source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestor, typeof(AvaliacoesViewModel))));
+                tapGesture.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("ItemTapped", source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(AvaliacoesViewModel))));
                 // "." passes the row's whole item, so the view model receives the tapped
                 // assessment itself.
                 tapGesture.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("."));

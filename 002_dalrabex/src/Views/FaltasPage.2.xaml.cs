@@ -6,21 +6,13 @@ using Xamarin.Forms.Xaml;
 
 namespace dalrabex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FaltasPage : BaseView
     {
-        public FaltasPage()
-        {
-            InitializeComponent();
-            // Must run after InitializeComponent, since Faltas and Faltas2 and their parents exist
-            // only once the XAML has loaded.
-            ApplyLayout();
-        }
-
         private void ApplyLayout()
         {
             BindRefresh(Faltas);
             Faltas.SetBinding(ItemsView.ItemsSourceProperty, nameof(FaltasViewModel.FaltasCount));
+            Faltas.ItemTemplate = new DataTemplate(new FaltasItemTemplate().LoadDataTemplate);
 
             BindRefresh(Faltas2);
             Faltas2.IsGrouped = true;

@@ -11,37 +11,8 @@ using Xamarin.Forms.Xaml;
 
 namespace dalrabex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FaltasPage : BaseView
     {
-        public FaltasPage(CarouselListing aluno)
-        {
-            InitializeComponent();
-
-            NomeAluno.Text = aluno.NomeAluno;
-            BufferImage.Source = new UriImageSource
-            {
-                Uri = new Uri(aluno.PhotoGUID),
-                CachingEnabled = false
-            };
-            // Runs on a thread-pool thread so the constructor returns without waiting for the
-            // data.
-            Task.Run((Action)LoadData);
-        }
-
-        public FaltasPage() => InitializeComponent();
-
-        protected override void OnAppearing()
-        {
-            base.OnAppearing();
-
-            // Reloads only while the list has no ItemsSource, so reappearing after data is bound
-            // does not fetch again; a page built with the parameterless constructor loads here on
-            // first appearance.
-            if (ListaFaltas.ItemsSource == null)
-                Task.Run((Action)LoadData);
-        }
-
         private bool _loading = true;
         public bool Loading
         {

@@ -14,6 +14,9 @@ namespace dalrabex.Views
             selection1Active = true;
             Shell.SetNavBarIsVisible(this, false);
             InitializeComponent();
+            // Must run after InitializeComponent, since Faltas and Faltas2 and their parents exist
+            // only once the XAML has loaded.
+            ApplyLayout();
             // One instance is both binding context and refresh target, so reloaded data reaches
             // the bound views.
             BindingContext = _viewModel = new dalrabex.ViewModels.FaltasViewModel();

@@ -1,6 +1,5 @@
 using Microsoft.AppCenter.Crashes;
 using Xamarin.CommunityToolkit.Helpers;
-using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 
 using dalrabex.CustomControls;

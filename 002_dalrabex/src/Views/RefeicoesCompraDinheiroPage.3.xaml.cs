@@ -15,21 +15,8 @@ using dalrabex.Renderers;
 
 namespace dalrabex.Views
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class RefeicoesCompraDinheiroPage : BaseView
 	{
-		public RefeicoesCompraDinheiroPage()
-		{
-			// The view model is set before InitializeComponent so bindings declared in XAML
-			// resolve against it as soon as they are created.
-			this.BindingContext = new RefeicoesCompraDinheiroViewModel();
-			InitializeComponent();
-			ApplyBindings();
-
-			ViewModel.LoadItemsCommand.Execute(null);
-			RefeicoesListView.BindingContext = ViewModel;
-		}
-
 		private void ApplyBindings()
 		{
 			RefeicoesListView.SetBinding(ItemsView.ItemsSourceProperty, nameof(RefeicoesCompraDinheiroViewModel.Refeicoes));

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace dalrabex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class RefeicoesCompraDinheiroPage : BaseView
     {
         /// <summary>

@@ -12,6 +12,26 @@ namespace dalrabex.Views
 {
     public partial class RefeicoesCompraDinheiroPage : BaseView
     {
+        private BaseView BrowseItemsPage;
+        private CollectionView RefeicoesListView;
+
+        // The loaders InitializeComponent gives the list: a meal row and a group header.
+        private sealed class ItemTemplateLoader
+        {
+            internal RefeicoesCompraDinheiroPage root;
+            internal object[] parentValues;
+
+            internal object LoadDataTemplate() => root.CreateMarcacaoItemView();
+        }
+
+        private sealed class GroupHeaderTemplateLoader
+        {
+            internal RefeicoesCompraDinheiroPage root;
+            internal object[] parentValues;
+
+            internal object LoadDataTemplate() => CreateGroupHeaderTemplate().CreateContent();
+        }
+
         private static DataTemplate CreateGroupHeaderTemplate()
         {
             return new DataTemplate(() => new GroupCellBaseTemplate());

@@ -5,11 +5,10 @@ using Xamarin.Forms.Xaml;
 
 namespace dalrabex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class RefeicoesPage : BaseView
     {
         /// <summary>
-        /// Assigned in BuildLayout, so it is null until the constructor has run it.
+        /// Assigned in InitializeComponent, so it is null until the constructor has run it.
         /// </summary>
         private CollectionView RefeicoesListView;
 
@@ -17,9 +16,7 @@ namespace dalrabex.Views
         {
             InitializeComponent();
 
-            BuildLayout();
-
-            // The bindings set in BuildLayout resolve against this view model once BindingContext
+            // The bindings set in InitializeComponent resolve against this view model once BindingContext
             // is assigned, so layout can be built first without losing the bound values.
             BindingContext = this.vm = new RefeicoesViewModel();
         }

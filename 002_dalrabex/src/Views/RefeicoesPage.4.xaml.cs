@@ -3,15 +3,26 @@ using dalrabex.Images;
 using dalrabex.Models.Sige;
 using dalrabex.Utilities;
 using dalrabex.ViewModels;
+using dalrabex.Views.Templates;
 using Xamarin.CommunityToolkit.ObjectModel;
-using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace dalrabex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class RefeicoesPage : BaseView
     {
+        private RefeicoesViewModel vm;
+        private BaseView BrowseItemsPage;
+
+        private object LoadItemTemplate() => CreateMarcacaoItemView();
+
+        private object LoadGroupHeaderTemplate() => new GroupCellBaseTemplate();
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            vm.OnAppearing();
+        }
     }
 }

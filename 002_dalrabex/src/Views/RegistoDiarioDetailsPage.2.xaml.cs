@@ -11,7 +11,6 @@ using Xamarin.Forms.PancakeView;
 
 namespace dalrabex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class RegistoDiarioDetailsPage : BaseView
     {
         /// <summary>

@@ -12,9 +12,45 @@ using Xamarin.Forms.Xaml;
 
 namespace dalrabex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class RegistoDiarioDetailsPage : BaseView
     {
+        private BaseView BrowseItemsPage;
+        private CollectionView RegistoDiarioDetailsListView;
+        private CollectionView PageView;
+
+        // The loaders InitializeComponent gives its lists: the two descriptor rows, a poster image, a poster attachment.
+        private sealed class RegistoIsNotTextoTemplateLoader
+        {
+            internal RegistoDiarioDetailsPage root;
+            internal object[] parentValues;
+
+            internal object LoadDataTemplate() => CreateDescritorRowTemplate().CreateContent();
+        }
+
+        private sealed class RegistoIsTextoTemplateLoader
+        {
+            internal RegistoDiarioDetailsPage root;
+            internal object[] parentValues;
+
+            internal object LoadDataTemplate() => CreateDescritorStackTemplate().CreateContent();
+        }
+
+        private sealed class CartazImagensTemplateLoader
+        {
+            internal RegistoDiarioDetailsPage root;
+            internal object[] parentValues;
+
+            internal object LoadDataTemplate() => ImagemItemTemplate.CreateContent();
+        }
+
+        private sealed class CartazAnexosTemplateLoader
+        {
+            internal RegistoDiarioDetailsPage root;
+            internal object[] parentValues;
+
+            internal object LoadDataTemplate() => AnexoTemplate.CreateContent();
+        }
+
         /// <summary>
         /// Expression-bodied, so each read builds a new DataTemplate; the factory then creates a
         /// fresh SquareImageTemplate for every image item rather than sharing one view.

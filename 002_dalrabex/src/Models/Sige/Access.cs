@@ -10,5 +10,7 @@ namespace dalrabex.Models.Sige
         public string PontoAcesso { get; set; }
         public string Resultado { get; set; }
         public string Sentido { get; set; }
+        public string Autorizacao { get; set; }
+        public bool Entrada => Sentido == "Entrada";
     }
 }

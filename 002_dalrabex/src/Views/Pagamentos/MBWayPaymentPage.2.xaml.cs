@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace dalrabex.Views.Pagamentos
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MBWayPaymentPage : BaseView
     {
         /// <summary>
@@ -16,11 +15,6 @@ namespace dalrabex.Views.Pagamentos
         /// turn bold italic when the number will be saved.
         /// </summary>
         private CheckBox checkBox;
-
-        public MBWayPaymentPage()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Builds the whole layout in code; every binding path assumes a binding context that

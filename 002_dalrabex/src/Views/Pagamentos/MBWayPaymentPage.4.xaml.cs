@@ -5,6 +5,8 @@ namespace dalrabex.Views.Pagamentos
 {
     public partial class MBWayPaymentPage : BaseView
     {
+        private object CreateRefeicaoTemplate() => new wh().LoadDataTemplate();
+
         private sealed partial class wh
         {
             /// <summary>

@@ -7,7 +7,6 @@ namespace dalrabex.Views.Pagamentos;
 /// <summary>
 /// Página de pagamento para MBWAY
 /// </summary>
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class MBWayPaymentPage : BaseView
 {
     #region Members
@@ -15,17 +14,10 @@ public partial class MBWayPaymentPage : BaseView
     #endregion
 
     #region Constructor
-    public MBWayPaymentPage(RefeicoesInfo refeicao)
+    public MBWayPaymentPage(RefeicoesInfo refeicao) : this()
     {
-        // Must run first so the XAML-named elements used below, such as Tab1Btn, exist.
-        InitializeComponent();
-        vm.Refeicao = refeicao;
-
-        // Any string-typed "Aleluia" message switches this page to its first tab.
-        MessagingCenter.Subscribe<string>(this, "Aleluia", (sender) =>
-        {
-            Tab1Btn.TriggerClick();
-        });
+        _refeicao = refeicao;
+        _viewModel.Refeicao = refeicao;
     } 
     #endregion
 }

@@ -7,6 +7,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xamarin.Forms.Internals;
 
+[assembly: ExportRenderer(typeof(CarouselView), typeof(dalrabex.Droid.CarouselViewFixed))]
 namespace dalrabex.Droid
 {
     public class CarouselViewFixed : CarouselViewRenderer

@@ -1,0 +1,9 @@
+namespace dalrabex.Enums
+{
+    public enum CategoriasDetalhesAvaliacao
+    {
+        Dominio,
+        Sintese,
+        Nota
+    }
+}

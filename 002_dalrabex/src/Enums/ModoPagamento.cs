@@ -1,0 +1,8 @@
+namespace dalrabex.Enums
+{
+    public enum ModoPagamento
+    {
+        MBWAY,
+        ReferenciaMB
+    }
+}

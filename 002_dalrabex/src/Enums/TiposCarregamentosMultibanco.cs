@@ -1,0 +1,10 @@
+namespace dalrabex.Enums
+{
+    public enum TiposCarregamentosMultibanco
+    {
+        ReferenciaMB,
+        MBWay,
+        PayShop,
+        ReferenciaMBAno
+    }
+}

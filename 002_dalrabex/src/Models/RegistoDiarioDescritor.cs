@@ -1,0 +1,9 @@
+namespace dalrabex.Models
+{
+    public class RegistoDiarioDescritor
+    {
+        public string Nome { get; set; }
+        public string Avaliacao { get; set; }
+        public bool IsTexto { get; set; }
+    }
+}

@@ -1,9 +1,0 @@
-using Xamarin.Forms.Xaml;
-
-namespace dalrabex.Views
-{
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class FaltasPage : BaseView
-    {
-    }
-}
