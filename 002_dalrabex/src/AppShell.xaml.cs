@@ -90,6 +90,15 @@ namespace dalrabex
             // "Cartão" and "Definições" appear in the tab bar.
             FirstPageName.IsVisible = false;
 
+            // The loading screen comes first; it sends where to go next.
+            MessagingCenter.Subscribe<ViewModels.LoadingViewModel>(this, "LoadApp", async sender => await Navigation.PopModalAsync());
+            MessagingCenter.Subscribe<ViewModels.LoadingViewModel>(this, "LoadLogin", async sender =>
+            {
+                await Navigation.PopModalAsync();
+                await GoToAsync(nameof(SelectAcountTypePage));
+            });
+            Navigation.PushModalAsync(new LoadingAppPage(), false);
+
         }
     }
 }

@@ -19,7 +19,8 @@ namespace Xamarin.Forms.Platform.Android
         readonly List<(DateTime due, TimeSpan interval, Func<bool> callback)> _timers = new List<(DateTime, TimeSpan, Func<bool>)>();
         readonly ConditionalWeakTable<Element, IVisualElementRenderer> _renderers = new ConditionalWeakTable<Element, IVisualElementRenderer>();
         readonly List<(string text, Action action)> _targets = new List<(string, Action)>();
-        readonly List<Element> _inputs = new List<Element>();
+        readonly List<(string name, Element input)> _inputs = new List<(string, Element)>();
+        string _lastLabel;
         int _pending;
         DateTime _now = DateTime.Now;
         object _dialog;
@@ -32,6 +33,8 @@ namespace Xamarin.Forms.Platform.Android
         // Launches the activity marked MainLauncher in the given assembly, as Android does.
         public static AndroidHost Launch(Assembly head)
         {
+            // A launch is a new process: no message subscriber of an earlier run is left.
+            typeof(MessagingCenter).GetMethod("ClearSubscribers", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(null, null);
             Current = new AndroidHost();
             SetSynchronizationContext(Current);
             var type = head.GetTypes().First(t => t.GetCustomAttribute<global::Android.App.ActivityAttribute>()?.MainLauncher == true);
@@ -153,8 +156,13 @@ namespace Xamarin.Forms.Platform.Android
 
         Page _shown;
 
+        static readonly PropertyInfo PlatformEnabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+
         void ShowPage(Page page)
         {
+            // A page on screen has its platform, as a renderer gives it: its dialogs then go out at once.
+            if (Application?.MainPage != null) PlatformEnabled.SetValue(Application.MainPage, true);
+            if (page != null) PlatformEnabled.SetValue(page, true);
             if (page == _shown) return;
             _shown?.SendDisappearing();
             _shown = page;
@@ -164,13 +172,12 @@ namespace Xamarin.Forms.Platform.Android
         // Prints the current screen: the page title, then the visible texts, entries, buttons, list items and tabs.
         public string Screen()
         {
+            Post(() => ShowPage(CurrentPage()));
             Settle();
             var page = CurrentPage();
-            ShowPage(page);
-            Settle();
-            page = CurrentPage();
             _targets.Clear();
             _inputs.Clear();
+            _lastLabel = null;
             var sb = new StringBuilder();
             sb.AppendLine("== " + page?.Title);
             if (page != null) Walk(page, sb, null);
@@ -217,6 +224,7 @@ namespace Xamarin.Forms.Platform.Android
                     var text = label.FormattedText?.ToString() ?? label.Text;
                     if (!string.IsNullOrWhiteSpace(text))
                     {
+                        _lastLabel = text;
                         sb.AppendLine(text);
                         if (tap != null) _targets.Add((text, tap));
                     }
@@ -226,9 +234,10 @@ namespace Xamarin.Forms.Platform.Android
                     _targets.Add((button.Text, () => ((IButtonController)button).SendClicked()));
                     return;
                 case InputView input:
-                    var name = input.StyleId ?? (input as Entry)?.Placeholder ?? (input as Editor)?.Placeholder;
+                    // An entry is named by its x:Name, its placeholder, or else the label above it.
+                    var name = input.StyleId ?? Placeholder(input) ?? _lastLabel;
                     sb.AppendLine("[" + name + ": " + input.GetValue(input is Entry ? Entry.TextProperty : Editor.TextProperty) + "]");
-                    _inputs.Add(input);
+                    _inputs.Add((name, input));
                     return;
                 case ListView list:
                     WalkItems(list, list.ItemsSource, list.IsGroupingEnabled, list.ItemTemplate, list.GroupHeaderTemplate, sb,
@@ -309,12 +318,10 @@ namespace Xamarin.Forms.Platform.Android
                     Post(target.action);
                     break;
                 case "type":
-                    var input = _inputs.FirstOrDefault(i => arg.StartsWith(i.StyleId + " ") && i.StyleId != null)
-                        ?? _inputs.FirstOrDefault(i => Placeholder(i) != null && arg.StartsWith(Placeholder(i) + " "));
-                    if (input == null) return "no entry in '" + arg + "'\n" + Screen();
-                    var key = arg.StartsWith(input.StyleId + " ") && input.StyleId != null ? input.StyleId : Placeholder(input);
-                    var value = arg.Substring(key.Length + 1);
-                    Post(() => input.SetValue(input is Entry ? Entry.TextProperty : Editor.TextProperty, value));
+                    var field = _inputs.Where(i => i.name != null && arg.StartsWith(i.name + " ")).OrderByDescending(i => i.name.Length).FirstOrDefault();
+                    if (field.input == null) return "no entry in '" + arg + "'\n" + Screen();
+                    var value = arg.Substring(field.name.Length + 1);
+                    Post(() => field.input.SetValue(field.input is Entry ? Entry.TextProperty : Editor.TextProperty, value));
                     break;
                 case "back":
                     Post(async () =>

@@ -14,6 +14,8 @@ namespace dalrabex.Tests
         public MenuTests()
         {
             Xamarin.Forms.Forms.Init(new Android.App.Activity(), new Android.OS.Bundle());
+            // As App does before any service asks for it.
+            Xamarin.Forms.DependencyService.Register<Services.RequestProvider.RequestProvider>();
         }
 
         [Theory]

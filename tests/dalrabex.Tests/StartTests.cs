@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using Xamarin.Forms.Platform.Android;
 using Xunit;
 
 namespace dalrabex.Tests
@@ -10,15 +7,13 @@ namespace dalrabex.Tests
         [Fact]
         public void TheProgramStartsOnTheShellsTabs()
         {
-            Environment.SetEnvironmentVariable("DALRABEX_DATA", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName);
-            var host = AndroidHost.Launch(typeof(dalrabex.Droid.Resource).Assembly);
-
-            var screen = host.Screen();
+            using var phone = new Phone();
+            var screen = phone.Start();
             Assert.Contains("[tab] Cartão *", screen);
             Assert.Contains("[tab] Definições", screen);
             Assert.DoesNotContain("Início", screen);
 
-            Assert.Contains("[tab] Definições *", host.Run("tap Definições"));
+            Assert.Contains("[tab] Definições *", phone.Run("tap Definições"));
         }
     }
 }

@@ -22,7 +22,13 @@ namespace dalrabex.Models
         public string Telefone { get; set; }
         public string ValidadeCartaoTexto { get; set; }
         public string LabelValidade { get; set; }
-        public string URLSige { get; set; }
+        // The school's server the card was added at; a card refreshed from the card server uses that server.
+        string urlSige;
+        public string URLSige
+        {
+            get => urlSige ?? GlobalSetting.Instance.BaseUnicardEndpoint;
+            set => urlSige = value;
+        }
         public string Turma { get; set; }
         public string Moeda { get; set; }
     }

@@ -84,11 +84,11 @@ namespace dalrabex.ViewModels
             }
         }
 
-        // The card whose Id came in the route's ItemId becomes the selected card.
+        // The card whose UID or Id came in the route's ItemId becomes the selected card.
         public async void LoadItemId(string id)
         {
             var cards = await SecureDataStore.GetCredentials();
-            Selected = cards.FirstOrDefault(c => c.Id.ToString() == id) ?? Selected;
+            Selected = cards.FirstOrDefault(c => c.UID == id) ?? cards.FirstOrDefault(c => c.Id.ToString() == id) ?? Selected;
         }
 
         public virtual async Task ExecuteGobackCommand()

@@ -121,11 +121,9 @@ namespace dalrabex.ViewModels
             }
             catch (HttpRequestExceptionEx ex)
             {
-
-                bool isInternetConnected = !InternetConnection();
-
-                IsOffLine = isInternetConnected;
-                StartsOffLine = isInternetConnected;
+                // The server could not be reached: the page shows the offline state and its retry.
+                IsOffLine = true;
+                StartsOffLine = true;
             }
             catch (Exception ex)
             {

@@ -1,16 +1,14 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Threading.Tasks;
+using dalrabex.Helpers;
 using dalrabex.Models;
 using dalrabex.Models.Server;
-using dalrabex.Models.Sige;
-using dalrabex.ViewModels.Base;
-using Xamarin.CommunityToolkit.ObjectModel;
+using dalrabex.Services.Escolas;
+using dalrabex.Services.RequestProvider;
 using Xamarin.Forms;
 
 namespace dalrabex.ViewModels
 {
+    // Creates an account: the school sends the instructions to the e-mail if it is in its records.
     public class RegisterCardViewModel : BaseViewModel
     {
         public Command LoadItemsCommand { get; }
@@ -19,6 +17,10 @@ namespace dalrabex.ViewModels
 
         public RegisterCardViewModel()
         {
+            Title = "Criar conta";
+            LoadItemsCommand = new Command(async () => await ExecuteLoadItemsCommand());
+            CancelCommand = new Command(async () => await Shell.Current.GoToAsync(".."));
+            RegistCommand = new Command(async () => await ExecuteRegistCommand());
         }
 
         IdentityServer escola;
@@ -35,8 +37,33 @@ namespace dalrabex.ViewModels
             set { email = value; RaisePropertyChanged(() => Email); }
         }
 
+        // Picks the school.
+        async Task ExecuteLoadItemsCommand()
+        {
+            Escola = await DependencyService.Get<EscolasService>().SelecionarEscolaAsync() ?? Escola;
+            IsLoading = false;
+        }
+
+        async Task ExecuteRegistCommand()
+        {
+            if (Escola == null || string.IsNullOrWhiteSpace(Email))
+                return;
+            try
+            {
+                await RestClient.PostAsync<HostResponseSige<object>>(UriHelper.CombineUri(Escola.uriUnicard, "/Utilizador/Registar"), new { Email });
+                DialogService.ShowToastSucess(Strings.StrPedidoSucesso);
+                await Shell.Current.GoToAsync("..");
+            }
+            catch (HttpRequestExceptionEx ex)
+            {
+                await DialogService.ShowAlertAsync(Strings.StrAlerta, ex.Message, Strings.StrClose);
+            }
+        }
+
         public void OnAppearing()
         {
+            if (Escola == null)
+                LoadItemsCommand.Execute(null);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using dalrabex.Models;
 using Newtonsoft.Json;
@@ -19,6 +20,15 @@ namespace dalrabex.Services.SecureStorage
         public Task SetCredentials(List<Card> cards)
         {
             return Xamarin.Essentials.SecureStorage.SetAsync(CredentialsKey, JsonConvert.SerializeObject(cards));
+        }
+
+        // A user's cards, in place of those stored for that user.
+        public async Task AddCredentials(List<Card> cards)
+        {
+            var stored = await GetCredentials();
+            stored.RemoveAll(c => cards.Any(n => n.Id == c.Id));
+            stored.AddRange(cards);
+            await SetCredentials(stored);
         }
 
         public void RemoveCredential()
