@@ -105,6 +105,7 @@ namespace dalrabex
 
             DependencyService.Register<RegistoDiarioService>();
             DependencyService.Register<MessagesService>();
+            DependencyService.Register<PerfilService>();
 
         
             // The image loader is configured once, before any page loads images, so image

@@ -24,6 +24,12 @@ namespace Android.Content.PM
     public enum ConfigChanges { Orientation = 0x80, ScreenLayout = 0x100, UiMode = 0x200, ScreenSize = 0x400, SmallestScreenSize = 0x800 }
 
     public enum Permission { Denied = -1, Granted = 0 }
+
+    // Every app is installed here: its launch intent names it.
+    public class PackageManager
+    {
+        public Intent GetLaunchIntentForPackage(string packageName) => new Intent { Package = packageName };
+    }
 }
 
 namespace Android.Content.Res
@@ -194,9 +200,18 @@ namespace Android.Widget
 
 namespace Android.Content
 {
+    public class Intent
+    {
+        public string Package { get; set; }
+    }
+
     public class Context
     {
         public virtual Res.Resources Resources { get; } = new Res.Resources();
+        public PM.PackageManager PackageManager { get; } = new PM.PackageManager();
+
+        // The other app opens; the host prints which.
+        public void StartActivity(Intent intent) => Xamarin.Forms.Platform.Android.AndroidHost.Current.Log("[app] " + intent.Package);
 
         public Context CreateConfigurationContext(Res.Configuration configuration)
         {
@@ -220,7 +235,10 @@ namespace Android.App
         public Content.PM.ConfigChanges ConfigurationChanges { get; set; }
     }
 
-    public class Application : Content.Context { }
+    public class Application : Content.Context
+    {
+        public static Content.Context Context => Xamarin.Forms.Forms.Context;
+    }
 
     public class Activity : Content.Context, Views.IWindowManager
     {

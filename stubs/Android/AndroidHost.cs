@@ -21,6 +21,7 @@ namespace Xamarin.Forms.Platform.Android
         readonly List<(string text, Action action)> _targets = new List<(string, Action)>();
         readonly List<(string name, Element input)> _inputs = new List<(string, Element)>();
         string _lastLabel;
+        int _tabsFrom;
         int _pending;
         DateTime _now = DateTime.Now;
         object _dialog;
@@ -181,6 +182,7 @@ namespace Xamarin.Forms.Platform.Android
             var sb = new StringBuilder();
             sb.AppendLine("== " + page?.Title);
             if (page != null) Walk(page, sb, null);
+            _tabsFrom = _targets.Count;
             if (Application.MainPage is Shell shell && page != null && shell.Navigation.ModalStack.Count == 0)
                 foreach (var item in shell.Items)
                     foreach (var section in item.Items.Where(s => s.IsVisible && s.Items.Any(c => c.IsVisible)))
@@ -228,6 +230,20 @@ namespace Xamarin.Forms.Platform.Android
                         sb.AppendLine(text);
                         if (tap != null) _targets.Add((text, tap));
                     }
+                    return;
+                case Image image when tap != null && image.Source is FontImageSource glyph:
+                    // An icon a person taps: named by its glyph's code, as "icon f053".
+                    var icon = "icon " + string.Concat(glyph.Glyph.Select(c => ((int)c).ToString("x")));
+                    sb.AppendLine("[" + icon + "]");
+                    _targets.Add((icon, tap));
+                    return;
+                case Image described when !string.IsNullOrEmpty(AutomationProperties.GetName(described)):
+                    sb.AppendLine("[" + AutomationProperties.GetName(described) + "]");
+                    return;
+                case ImageButton imageButton:
+                    var picture = (imageButton.Source as FileImageSource)?.File;
+                    sb.AppendLine("[" + picture + "]");
+                    _targets.Add((picture, () => ((IButtonController)imageButton).SendClicked()));
                     return;
                 case Button button:
                     sb.AppendLine("[" + button.Text + "]");
@@ -312,8 +328,11 @@ namespace Xamarin.Forms.Platform.Android
             switch (verb)
             {
                 case "tap":
-                    var target = _targets.LastOrDefault(t => t.text == arg);
-                    if (target.action == null) target = _targets.LastOrDefault(t => t.text != null && t.text.Trim() == arg.Trim());
+                    // The page's elements come before the tabs; "tab NAME" names a tab alone.
+                    var tabs = _targets.Skip(_tabsFrom).ToList();
+                    var target = arg.StartsWith("tab ") ? tabs.FirstOrDefault(t => t.text == arg.Substring(4))
+                        : _targets.Take(_tabsFrom).LastOrDefault(t => t.text != null && t.text.Trim() == arg.Trim());
+                    if (target.action == null) target = tabs.FirstOrDefault(t => t.text == arg);
                     if (target.action == null) return "no element '" + arg + "' on screen\n" + Screen();
                     Post(target.action);
                     break;

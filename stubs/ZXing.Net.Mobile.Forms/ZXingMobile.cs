@@ -39,6 +39,45 @@ namespace ZXing.Net.Mobile.Forms
             var view = (ZXingBarcodeImageView)b;
             view.Matrix = string.IsNullOrEmpty(view.BarcodeValue) ? null
                 : new MultiFormatWriter().encode(view.BarcodeValue, view.BarcodeFormat, view.BarcodeOptions.Width, view.BarcodeOptions.Height, view.BarcodeOptions.Hints);
+            // What a screen reader says of the code: its format and what it holds.
+            AutomationProperties.SetName(view, view.Matrix == null ? null : view.BarcodeFormat + ": " + view.BarcodeValue);
+        }
+    }
+}
+
+namespace ZXing.Net.Mobile.Forms
+{
+    // The camera's view: while it scans, each picture it sees (the device stand-in's `scan FILE`) is decoded with
+    // ZXing.Net, and a code found runs ScanResultCommand; a picture with no code runs it with null.
+    public class ZXingScannerView : View
+    {
+        public static readonly BindableProperty IsScanningProperty = BindableProperty.Create(nameof(IsScanning), typeof(bool), typeof(ZXingScannerView), false);
+        public static readonly BindableProperty IsAnalyzingProperty = BindableProperty.Create(nameof(IsAnalyzing), typeof(bool), typeof(ZXingScannerView), true);
+        public static readonly BindableProperty ScanResultCommandProperty = BindableProperty.Create(nameof(ScanResultCommand), typeof(System.Windows.Input.ICommand), typeof(ZXingScannerView));
+
+        public bool IsScanning { get => (bool)GetValue(IsScanningProperty); set => SetValue(IsScanningProperty, value); }
+        public bool IsAnalyzing { get => (bool)GetValue(IsAnalyzingProperty); set => SetValue(IsAnalyzingProperty, value); }
+        public System.Windows.Input.ICommand ScanResultCommand { get => (System.Windows.Input.ICommand)GetValue(ScanResultCommandProperty); set => SetValue(ScanResultCommandProperty, value); }
+
+        public ZXingScannerView()
+        {
+            global::Xamarin.Forms.Platform.Android.AndroidHost.Extra["scan"] = file =>
+            {
+                if (IsScanning && IsAnalyzing)
+                    ScanResultCommand?.Execute(Decode(file));
+            };
+        }
+
+        static Result Decode(string file)
+        {
+            using (var picture = SkiaSharp.SKBitmap.Decode(file))
+            using (var bitmap = picture?.Copy(SkiaSharp.SKColorType.Bgra8888))
+            {
+                if (bitmap == null)
+                    return null;
+                var source = new RGBLuminanceSource(bitmap.Bytes, bitmap.Width, bitmap.Height, RGBLuminanceSource.BitmapFormat.BGRA32);
+                return new MultiFormatReader().decode(new BinaryBitmap(new HybridBinarizer(source)));
+            }
         }
     }
 }

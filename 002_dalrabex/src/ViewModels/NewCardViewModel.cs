@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading.Tasks;
 using dalrabex.Helpers;
 using dalrabex.Models;
@@ -74,7 +75,7 @@ namespace dalrabex.ViewModels
                 var cards = CardHelper.GetCards(response.Value);
                 cards.ForEach(c => c.URLSige = Escola.uriUnicard);
                 await SecureDataStore.AddCredentials(cards);
-                await Shell.Current.GoToAsync("//HomePage");
+                await Shell.Current.GoToAsync($"//HomePage?ItemId={cards.First().UID}");
             }
             catch (HttpRequestExceptionEx ex)
             {

@@ -20,6 +20,7 @@ namespace dalrabex.ViewModels
 
         public SaldoMovimentosViewModel()
         {
+            Title = "Saldo e movimentos";
             SaldoMovimentos = new ObservableRangeCollection<MovesSige>();
         }
 

@@ -1,12 +1,13 @@
-using Xamarin.Forms;
+using dalrabex.ViewModels;
 
 namespace dalrabex.Views
 {
-    public class SearchQrPage : BaseView
+    // Reads a station's QR code to start a session there with the card in use.
+    public class SearchQrPage : CustomScanPage
     {
         public SearchQrPage()
         {
-            Title = "Ler código";
+            BindingContext = new BarCodeReaderViewModel();
         }
     }
 }
