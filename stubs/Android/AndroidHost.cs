@@ -1,5 +1,5 @@
 // Stand-in for the Android host: the main thread (a queue pumped until the app is idle), timers on a clock that
-// `wait` moves, the screen printed as text, and a person's input (tap, type, back, open, answer, wait).
+// `wait` moves, the screen printed as text, and a person's input (tap, type, back, open, answer, scroll, wait).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,6 +21,7 @@ namespace Xamarin.Forms.Platform.Android
         readonly List<(string text, Action action)> _targets = new List<(string, Action)>();
         readonly List<(string name, Element input)> _inputs = new List<(string, Element)>();
         string _lastLabel;
+        readonly List<ItemsView> _lists = new List<ItemsView>();
         int _tabsFrom;
         int _pending;
         DateTime _now = DateTime.Now;
@@ -178,6 +179,7 @@ namespace Xamarin.Forms.Platform.Android
             var page = CurrentPage();
             _targets.Clear();
             _inputs.Clear();
+            _lists.Clear();
             _lastLabel = null;
             var sb = new StringBuilder();
             sb.AppendLine("== " + page?.Title);
@@ -260,6 +262,7 @@ namespace Xamarin.Forms.Platform.Android
                         (item, cell, g, i) => () => list.NotifyRowTapped(g, i, cell));
                     return;
                 case ItemsView items:
+                    _lists.Add(items);
                     var grouped = items is GroupableItemsView gv && gv.IsGrouped;
                     var header = (items as GroupableItemsView)?.GroupHeaderTemplate;
                     if (items.ItemsSource == null || !items.ItemsSource.Cast<object>().Any())
@@ -270,6 +273,11 @@ namespace Xamarin.Forms.Platform.Android
                     }
                     WalkItems(items, items.ItemsSource, grouped, items.ItemTemplate, header, sb,
                         (item, cell, g, i) => items is SelectableItemsView sel ? () => sel.SelectedItem = item : (Action)null);
+                    if (items is StructuredItemsView structured && structured.Footer is View footer)
+                    {
+                        if (footer.Parent == null) footer.Parent = items;
+                        Walk(footer, sb, null);
+                    }
                     return;
             }
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
@@ -364,6 +372,10 @@ namespace Xamarin.Forms.Platform.Android
                         case PromptArguments p: p.SetResult(arg == p.Cancel ? null : arg); break;
                         default: return "no dialog on screen\n" + Screen();
                     }
+                    break;
+                case "scroll":
+                    // Each list on screen scrolls to its end.
+                    foreach (var list in _lists.ToList()) Post(list.SendRemainingItemsThresholdReached);
                     break;
                 case "wait":
                     Wait(TimeSpan.FromSeconds(double.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)));

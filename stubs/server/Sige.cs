@@ -7,6 +7,8 @@ namespace StandInServer
 {
     public static class Sige
     {
+        static IEnumerable<JsonNode> Movements(JsonObject user) => user["Movimentos"]?.AsArray() ?? new JsonArray();
+
         public static void MapSige(this WebApplication app, Store data)
         {
             // A new code each time it is asked for: the card serial and a one-time number; the server keeps them.
@@ -35,13 +37,54 @@ namespace StandInServer
                 return Server.Ok(null);
             });
 
+            // The balance is what the movements add up to.
             app.MapGet("/magic/Utilizador/Saldo", (int utilizadorID) =>
             {
                 var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == utilizadorID);
                 if (user == null)
                     return Server.Fail("Utilizador não encontrado");
                 lock (data)
-                    return Server.Ok(new JsonObject { ["Id"] = utilizadorID, ["Nome"] = user["Utilizador"]["Nome"]?.DeepClone(), ["Saldo"] = user["Saldo"]?.DeepClone() ?? 0, ["Moeda"] = user["Moeda"]?.DeepClone() ?? "€" });
+                    return Server.Ok(new JsonObject { ["Id"] = utilizadorID, ["Nome"] = user["Utilizador"]["Nome"]?.DeepClone(), ["Saldo"] = Movements(user).Sum(m => (decimal)m["Valor"]), ["Moeda"] = user["Moeda"]?.DeepClone() ?? "€" });
+            });
+
+            // Newest first, each with the balance after it, a page of Linhas at a time.
+            app.MapGet("/magic/Movimentos/GetMovimentos", (int utilizadorID, int pagina, int linhas) =>
+            {
+                var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == utilizadorID);
+                if (user == null)
+                    return Results.NotFound();
+                lock (data)
+                {
+                    decimal saldo = 0;
+                    var moves = Movements(user).OrderBy(m => (DateTime)m["Data"]).Select(m =>
+                    {
+                        saldo += (decimal)m["Valor"];
+                        return (JsonNode)new JsonObject { ["Id"] = m["Id"]?.DeepClone(), ["Data"] = m["Data"]?.DeepClone(), ["Descricao"] = m["Descricao"]?.DeepClone(), ["Valor"] = m["Valor"]?.DeepClone(), ["Saldo"] = saldo };
+                    }).ToList();
+                    moves.Reverse();
+                    return Results.Json(new JsonArray(moves.Skip(pagina * linhas).Take(linhas).ToArray()));
+                }
+            });
+
+            app.MapGet("/magic/Movimentos/GetDetalhes", (int utilizadorID, int movimentoID) =>
+            {
+                var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == utilizadorID);
+                lock (data)
+                {
+                    var move = user == null ? null : Movements(user).FirstOrDefault(m => (int)m["Id"] == movimentoID);
+                    return move == null ? Results.NotFound() : Results.Json(move["Linhas"]?.DeepClone() ?? new JsonArray());
+                }
+            });
+
+            // Newest first, a page at a time.
+            app.MapGet("/magic/Acessos/GetAcessos", (int utilizadorID, int pagina, int linhas) =>
+            {
+                var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == utilizadorID);
+                if (user == null)
+                    return Results.NotFound();
+                lock (data)
+                    return Results.Json(new JsonArray((user["Acessos"]?.AsArray() ?? new JsonArray()).OrderByDescending(a => (DateTime)a["Data"])
+                        .Skip(pagina * linhas).Take(linhas).Select(a => a.DeepClone()).ToArray()));
             });
         }
     }

@@ -68,7 +68,7 @@ namespace dalrabex.Tests
             phone.AddAccount("rui@example.org", "outra");
 
             var screen = phone.Run("tap Definições", "tap Contas");
-            Assert.Contains("Ana Silva (Aluno)\n12,50 €", screen.Replace("12.50", "12,50"));
+            Assert.Contains("Ana Silva (Aluno)\n0.00 €", screen);
             Assert.Contains("Rui Costa (Colaborador)", screen);
 
             screen = phone.Run("tap Rui Costa (Colaborador)", "answer Remover");

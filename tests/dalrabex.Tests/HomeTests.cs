@@ -46,7 +46,7 @@ namespace dalrabex.Tests
         }
 
         [Theory]
-        [InlineData("Saldo e movimentos", "== Saldo e movimentos")]
+        [InlineData("Saldo e movimentos", "== Saldo 0.00 €")]
         [InlineData("Moodle", "[app] com.moodle.moodlemobile")]
         [InlineData("@Campus", "[app] pt.campus.app")]
         public void EachTileOpensItsPageOrApp(string tile, string opened)

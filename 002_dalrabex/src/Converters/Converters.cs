@@ -29,4 +29,32 @@ namespace dalrabex.Converters
             value is string s ? !string.IsNullOrEmpty(s) : value != null;
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
     }
+
+    // True when the value equals the parameter.
+    public class EqualConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture) => Equals(value, parameter);
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
+    }
+
+    // True for a number above zero.
+    public class IntToBoolConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture) => value is int i && i > 0;
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
+    }
+
+    // The arrow of an access: in for an entry, out for an exit.
+    public class SentidoToObjectConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture) => ImageSource.FromFile(value is bool entrada && entrada ? "entrada.png" : "saida.png");
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
+    }
+
+    // The mark of an access: allowed or refused.
+    public class AutorizadoToObjectConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture) => ImageSource.FromFile(value is bool autorizado && autorizado ? "autorizado.png" : "nao_autorizado.png");
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
+    }
 }
