@@ -23,6 +23,7 @@ namespace StandInServer
             var app = builder.Build();
             app.MapAccounts(data);
             app.MapSige(data);
+            app.MapStaff(data);
             app.Start();
             return app;
         }
@@ -43,6 +44,11 @@ namespace StandInServer
         readonly JsonObject _root;
 
         public Store(JsonObject root) { _root = root; }
+
+        public JsonNode Seed(string name)
+        {
+            lock (this) return _root[name];
+        }
 
         public JsonArray List(string name)
         {

@@ -76,6 +76,24 @@ namespace StandInServer
                 }
             });
 
+            // The purchases not picked up yet.
+            app.MapGet("/magic/Compras/GetComprasPorLevantar", (int utilizadorID) =>
+            {
+                var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == utilizadorID);
+                lock (data)
+                    return Results.Json(new JsonArray((user?["Compras"]?.AsArray() ?? new JsonArray()).Where(c => (bool?)c["Levantada"] != true).Select(c => c.DeepClone()).ToArray()));
+            });
+
+            app.MapGet("/magic/Compras/GetCompra", (int utilizadorID, int compraID) =>
+            {
+                var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == utilizadorID);
+                lock (data)
+                {
+                    var compra = user?["Compras"]?.AsArray().FirstOrDefault(c => (int)c["Id"] == compraID);
+                    return compra == null ? Results.NotFound() : Results.Json(compra.DeepClone());
+                }
+            });
+
             // Newest first, a page at a time.
             app.MapGet("/magic/Acessos/GetAcessos", (int utilizadorID, int pagina, int linhas) =>
             {

@@ -1,12 +1,10 @@
-using System;
-using System.Collections.Generic;
-
 namespace dalrabex.Models
 {
     public class ProdutoCompraMIO
     {
         public string Descricao { get; set; }
-        public string PrecoString { get; set; }
         public int Quantidade { get; set; }
+        public decimal Preco { get; set; }
+        public string PrecoString => Preco.ToString("N2");
     }
 }

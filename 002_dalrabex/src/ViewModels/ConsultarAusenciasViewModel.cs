@@ -30,8 +30,7 @@ namespace dalrabex.ViewModels
         }
 
         /// <summary>
-        /// Lists days that have neither a first entry nor a first exit, newest first. The
-        /// collection is never cleared, so each run appends to the items already shown.
+        /// Lists days that have neither a first entry nor a first exit, newest first.
         /// </summary>
         async Task ExecuteLoadItemsCommand()
         {
@@ -44,6 +43,7 @@ namespace dalrabex.ViewModels
                 var childrens = await RestClient.GetWSAsync<Picagem>($"{GlobalSetting.Instance.BaseIdonicEndpoint}/cartao_ims/CartaoIMS_WS.asmx/Listagem_Picagens_Pessoas_username?username={Selected.UserName}", "<ws-user>", "<ws-password>");
                 // A day that has only a second entry or exit still counts as absent here, because
                 // only E1 and S1 are tested.
+                ConsultarAcesso.Clear();
                 foreach (var item in childrens.Dias.Where(x => !x.E1.HasValue && !x.S1.HasValue).OrderByDescending(x => x.DATA))
                 {
                     ConsultarAcesso.Add(new Access()

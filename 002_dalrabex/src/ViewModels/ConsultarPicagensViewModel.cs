@@ -32,8 +32,7 @@ namespace dalrabex.ViewModels
 
         /// <summary>
         /// Turns each day's up to two entry/exit pairs into separate Access rows, then groups them
-        /// by day, newest first. The collection is not cleared, so each reload appends to what is
-        /// shown.
+        /// by day, newest first.
         /// </summary>
         async Task ExecuteLoadItemsCommand()
         {
@@ -123,6 +122,7 @@ namespace dalrabex.ViewModels
                     .Select(g => new GroupedItemModel<Access>(g.Key, g.OrderByDescending(d => d.Data)));
 
 
+                ConsultarAcesso.Clear();
                 ConsultarAcesso.AddRange(result, System.Collections.Specialized.NotifyCollectionChangedAction.Add);
 
 
