@@ -23,6 +23,7 @@ namespace Xamarin.Forms.Platform.Android
         string _lastLabel;
         readonly List<ItemsView> _lists = new List<ItemsView>();
         int _tabsFrom;
+        CheckBox _checkBox;
         int _pending;
         DateTime _now = DateTime.Now;
         object _dialog;
@@ -100,7 +101,7 @@ namespace Xamarin.Forms.Platform.Android
                     idleSince = DateTime.MaxValue;
                     continue;
                 }
-                if (_pending <= 0 || _dialog != null)
+                if (_pending <= 0 || _dialog != null || Waiting != null)
                 {
                     if (idleSince == DateTime.MaxValue) idleSince = DateTime.UtcNow;
                     else if ((DateTime.UtcNow - idleSince).TotalMilliseconds > 30) break;
@@ -230,6 +231,13 @@ namespace Xamarin.Forms.Platform.Android
                     {
                         _lastLabel = text;
                         sb.AppendLine(text);
+                        // A check box is named by the label after it: "check TEXT" ticks or unticks it.
+                        if (_checkBox != null)
+                        {
+                            var box = _checkBox;
+                            _targets.Add(("check " + text, () => box.IsChecked = !box.IsChecked));
+                            _checkBox = null;
+                        }
                         if (tap != null) _targets.Add((text, tap));
                     }
                     return;
@@ -246,6 +254,10 @@ namespace Xamarin.Forms.Platform.Android
                     var picture = (imageButton.Source as FileImageSource)?.File;
                     sb.AppendLine("[" + picture + "]");
                     _targets.Add((picture, () => ((IButtonController)imageButton).SendClicked()));
+                    return;
+                case CheckBox checkBox:
+                    sb.AppendLine(checkBox.IsChecked ? "[x]" : "[ ]");
+                    _checkBox = checkBox;
                     return;
                 case Button button:
                     sb.AppendLine("[" + button.Text + "]");
@@ -387,6 +399,9 @@ namespace Xamarin.Forms.Platform.Android
             }
             return Screen();
         }
+
+        // What a stand-in of a device waits on a person for (the file picker), as a dialog does.
+        public object Waiting { get; set; }
 
         // Commands that stand-ins of devices add (the camera's `scan`, the file picker's `pick`).
         public static Dictionary<string, Action<string>> Extra { get; } = new Dictionary<string, Action<string>>();

@@ -134,3 +134,36 @@ namespace Xamarin.Essentials
         public static void RemoveAll() => Store.Save(File, new Dictionary<string, string>());
     }
 }
+
+namespace Xamarin.Essentials
+{
+    public class PickOptions
+    {
+        public string PickerTitle { get; set; }
+    }
+
+    public class FileResult
+    {
+        public FileResult(string fullPath) { FullPath = fullPath; }
+        public string FullPath { get; }
+        public string FileName => Path.GetFileName(FullPath);
+        public Task<Stream> OpenReadAsync() => Task.FromResult<Stream>(File.OpenRead(FullPath));
+    }
+
+    // The phone's file picker: the person picks a file (the device stand-in's `pick FILE`), or goes back (null).
+    public static class FilePicker
+    {
+        public static Task<FileResult> PickAsync(PickOptions options = null)
+        {
+            var picked = new TaskCompletionSource<FileResult>();
+            var host = Xamarin.Forms.Platform.Android.AndroidHost.Current;
+            host.Waiting = picked;
+            Xamarin.Forms.Platform.Android.AndroidHost.Extra["pick"] = path =>
+            {
+                host.Waiting = null;
+                picked.TrySetResult(string.IsNullOrEmpty(path) ? null : new FileResult(path));
+            };
+            return picked.Task;
+        }
+    }
+}

@@ -24,6 +24,7 @@ namespace StandInServer
             app.MapAccounts(data);
             app.MapSige(data);
             app.MapStaff(data);
+            app.MapEducandos(data);
             app.Start();
             return app;
         }

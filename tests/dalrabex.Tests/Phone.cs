@@ -72,6 +72,10 @@ namespace dalrabex.Tests
             return screen;
         }
 
+        // Opens a route for the first stored card, as its tile does.
+        public string Open(string route) =>
+            Run($"open {route}?ItemId={new dalrabex.Services.SecureStorage.SecureStorageService().GetCredentials().Result[0].UID}");
+
         // Stores the user's cards by the e-mail login.
         public string AddAccount(string email = "ana@example.org", string password = "segredo") =>
             Run("tap Email e senha", "answer " + School, "type Email " + email, "type Senha " + password, "tap Confirmar");

@@ -22,7 +22,7 @@ namespace dalrabex.Tests
             phone.Start();
             phone.AddAccount();
 
-            var screen = phone.Run("open LevantarComprasPage?ItemId=" + new Services.SecureStorage.SecureStorageService().GetCredentials().Result[0].UID);
+            var screen = phone.Open("LevantarComprasPage");
             Assert.Contains("Material escolar", screen);
             Assert.Contains("Bata de laboratório", screen);
             Assert.DoesNotContain("Levantada", screen);

@@ -39,7 +39,7 @@ namespace dalrabex.ViewModels
         }
 
         string title = string.Empty;
-        public string Title
+        public virtual string Title
         {
             get => title;
             set { title = value; RaisePropertyChanged(() => Title); }

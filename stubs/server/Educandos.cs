@@ -1,0 +1,53 @@
+// The server stand-in's school records of a student: absences and their justification, behaviour.
+using System.Text.Json.Nodes;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+
+namespace StandInServer
+{
+    public static class Educandos
+    {
+        // The seeded user of that id (as the card's IDAlunoSige).
+        static JsonObject Student(Store data, int id) => Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == id);
+
+        static IResult List(Store data, int id, string list)
+        {
+            var user = Student(data, id);
+            if (user == null)
+                return Results.NotFound();
+            lock (data)
+                return Results.Json(user[list]?.DeepClone() ?? new JsonArray());
+        }
+
+        public static void MapEducandos(this WebApplication app, Store data)
+        {
+            app.MapGet("/magic/Faltas/GetFaltas", (int utilizadorID) => List(data, utilizadorID, "Faltas"));
+
+            // The ticked absences become justified (FJ); the reason and the attachment are kept with them.
+            app.MapPost("/magic/Faltas/Justificar", async (HttpRequest request) =>
+            {
+                var body = await request.Body();
+                var user = Student(data, (int)body["UtilizadorID"]);
+                if (user == null)
+                    return Server.Fail("Aluno não encontrado");
+                lock (data)
+                {
+                    var ids = body["Faltas"].AsArray().Select(i => (int)i).ToList();
+                    var faltas = (user["Faltas"]?.AsArray() ?? new JsonArray()).Where(f => ids.Contains((int)f["Id"])).ToList();
+                    if (faltas.Count != ids.Count || faltas.Any(f => Store.Text(f["Tipo"]) != "FI"))
+                        return Server.Fail("Só faltas injustificadas podem ser justificadas");
+                    foreach (var falta in faltas)
+                        falta["Tipo"] = "FJ";
+                    data.List("justificacoes").Add(new JsonObject
+                    {
+                        ["UtilizadorID"] = body["UtilizadorID"]?.DeepClone(), ["Faltas"] = body["Faltas"]?.DeepClone(), ["Motivo"] = body["Motivo"]?.DeepClone(),
+                        ["NomeFicheiro"] = body["NomeFicheiro"]?.DeepClone(), ["Ficheiro"] = body["Ficheiro"]?.DeepClone()
+                    });
+                }
+                return Server.Ok(null);
+            });
+
+            app.MapGet("/magic/Comportamentos/GetComportamentos", (int utilizadorID) => List(data, utilizadorID, "Comportamentos"));
+        }
+    }
+}
