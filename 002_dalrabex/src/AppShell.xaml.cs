@@ -100,5 +100,13 @@ namespace dalrabex
             Navigation.PushModalAsync(new LoadingAppPage(), false);
 
         }
+
+        // A page pushed by a route gets its view model's OnPagePushing, once the route's values are set.
+        protected override void OnNavigated(ShellNavigatedEventArgs args)
+        {
+            base.OnNavigated(args);
+            if (args.Source == ShellNavigationSource.Push && CurrentPage?.BindingContext is ViewModels.BaseViewModel viewModel)
+                Device.BeginInvokeOnMainThread(() => viewModel.OnPagePushing());
+        }
     }
 }

@@ -48,6 +48,33 @@ namespace StandInServer
             });
 
             app.MapGet("/magic/Comportamentos/GetComportamentos", (int utilizadorID) => List(data, utilizadorID, "Comportamentos"));
+
+            // The grades of each subject and term, and the global appreciation, of the year or of the interim assessments.
+            app.MapGet("/magic/Avaliacoes/AvaliacaoGlobal", (int utilizadorID, bool intercalares) =>
+            {
+                var user = Student(data, utilizadorID);
+                if (user == null)
+                    return Results.NotFound();
+                lock (data)
+                {
+                    var avaliacoes = user[intercalares ? "AvaliacoesIntercalares" : "Avaliacoes"];
+                    return Results.Json(new JsonObject
+                    {
+                        ["Evaluations"] = avaliacoes?["Evaluations"]?.DeepClone() ?? new JsonArray(),
+                        ["AvaliacoesGlobais"] = avaliacoes?["AvaliacoesGlobais"]?.DeepClone() ?? new JsonArray()
+                    });
+                }
+            });
+
+            // The terms the grades are given in.
+            app.MapGet("/magic/Avaliacoes/Periodos", (int utilizadorID, bool intercalares) =>
+            {
+                var user = Student(data, utilizadorID);
+                lock (data)
+                    return Results.Json(user?[intercalares ? "AvaliacoesIntercalares" : "Avaliacoes"]?["Periodos"]?.DeepClone() ?? new JsonArray());
+            });
+
+            app.MapGet("/magic/Avaliacoes/Instrumentos", (int utilizadorID) => List(data, utilizadorID, "Instrumentos"));
         }
     }
 }

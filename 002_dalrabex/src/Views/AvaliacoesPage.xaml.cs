@@ -14,6 +14,10 @@ namespace dalrabex.Views
             Shell.SetNavBarIsVisible(this, false);
 
             InitializeComponent();
+            // The grade rows: three terms, or two semesters.
+            var linhas = (Selector.LinhaAvaliacoesDataTemplateSelector)Resources["linhaAvaliacoesDataTemplateSelector"];
+            linhas.Periodos = CreateAvaliacaoItemTemplate();
+            linhas.Semestres = CreateAvaliacaoSemestreItemTemplate();
 
             // The page keeps this same instance so OnAppearing can reach it.
             BindingContext = _viewModel = new AvaliacoesViewModel();

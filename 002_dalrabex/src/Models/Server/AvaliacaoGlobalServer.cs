@@ -10,5 +10,7 @@ namespace dalrabex.Models.Server
 
     public class PeriodoServer
     {
+        public int Periodo { get; set; }
+        public string Descricao { get; set; }
     }
 }
