@@ -167,3 +167,16 @@ namespace Xamarin.Essentials
         }
     }
 }
+
+namespace Xamarin.Essentials
+{
+    // The phone opens the address in the app that takes it; the host prints which address.
+    public static class Launcher
+    {
+        public static Task OpenAsync(string uri)
+        {
+            Xamarin.Forms.Platform.Android.AndroidHost.Current.Log("[open] " + uri);
+            return Task.CompletedTask;
+        }
+    }
+}

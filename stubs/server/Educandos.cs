@@ -75,6 +75,33 @@ namespace StandInServer
             });
 
             app.MapGet("/magic/Avaliacoes/Instrumentos", (int utilizadorID) => List(data, utilizadorID, "Instrumentos"));
+
+            app.MapGet("/magic/Sumarios/GetSumarios", (int utilizadorID) => List(data, utilizadorID, "Sumarios"));
+
+            // The lessons from that Monday to the Sunday after.
+            app.MapGet("/magic/Horario/GetHorario", (int utilizadorID, DateTime inicio) =>
+            {
+                var user = Student(data, utilizadorID);
+                lock (data)
+                    return Results.Json(new JsonArray((user?["Horario"]?.AsArray() ?? new JsonArray())
+                        .Where(l => (DateTime)l["Inicio"] >= inicio && (DateTime)l["Inicio"] < inicio.AddDays(7)).Select(l => l.DeepClone()).ToArray()));
+            });
+
+            app.MapGet("/magic/Agenda/GetAgenda", (int utilizadorID) => List(data, utilizadorID, "Agenda"));
+
+            // The guardian has read the entry.
+            app.MapPost("/magic/Agenda/TomarConhecimento", (int utilizadorID, int adendaID) =>
+            {
+                var user = Student(data, utilizadorID);
+                lock (data)
+                {
+                    var adenda = user?["Agenda"]?.AsArray().FirstOrDefault(a => (int)a["Id"] == adendaID);
+                    if (adenda == null)
+                        return Server.Fail("Entrada não encontrada");
+                    adenda["JaTomouConhecimento"] = true;
+                }
+                return Server.Ok(null);
+            });
         }
     }
 }

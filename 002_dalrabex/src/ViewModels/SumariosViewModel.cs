@@ -1,16 +1,14 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Threading.Tasks;
 using dalrabex.Models;
-using dalrabex.Models.Server;
-using dalrabex.Models.Sige;
-using dalrabex.ViewModels.Base;
+using dalrabex.Services.Educandos.Sumarios;
+using dalrabex.Services.RequestProvider;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 
 namespace dalrabex.ViewModels
 {
+    // The summaries of the student's lessons.
+    [QueryProperty(nameof(ItemId), nameof(ItemId))]
     public class SumariosViewModel : BaseViewModel
     {
         public ObservableRangeCollection<Sumario> Sumarios { get; }
@@ -18,11 +16,31 @@ namespace dalrabex.ViewModels
 
         public SumariosViewModel()
         {
+            Title = "Sumários";
             Sumarios = new ObservableRangeCollection<Sumario>();
+            LoadItemsCommand = new Command(async () => await ExecuteLoadItemsCommand());
+        }
+
+        async Task ExecuteLoadItemsCommand()
+        {
+            IsLoading = true;
+            try
+            {
+                Sumarios.ReplaceRange(await DependencyService.Get<SumariosService>().GetSumariosAsync(Selected));
+            }
+            catch (HttpRequestExceptionEx ex)
+            {
+                await DialogService.ShowAlertAsync(Strings.StrAlerta, ex.Message, Strings.StrClose);
+            }
+            finally
+            {
+                IsLoading = false;
+            }
         }
 
         public void OnAppearing()
         {
+            LoadItemsCommand.Execute(null);
         }
     }
 }

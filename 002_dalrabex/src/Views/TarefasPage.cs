@@ -1,12 +1,12 @@
-using Xamarin.Forms;
+using dalrabex.ViewModels;
 
 namespace dalrabex.Views
 {
-    public class TarefasPage : BaseView
+    // The tasks to hand in, as the agenda lists them.
+    public class TarefasPage : AgendaPage
     {
-        public TarefasPage()
+        public TarefasPage() : base(new TarefasViewModel())
         {
-            Title = "Tarefas";
         }
     }
 }
