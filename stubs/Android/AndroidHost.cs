@@ -255,6 +255,14 @@ namespace Xamarin.Forms.Platform.Android
                     sb.AppendLine("[" + picture + "]");
                     _targets.Add((picture, () => ((IButtonController)imageButton).SendClicked()));
                     return;
+                case DatePicker datePicker:
+                    sb.AppendLine("[" + _lastLabel + ": " + datePicker.Date.ToString("dd-MM-yyyy") + "]");
+                    _inputs.Add((_lastLabel, datePicker));
+                    return;
+                case TimePicker timePicker:
+                    sb.AppendLine("[" + _lastLabel + ": " + timePicker.Time.ToString(@"hh\:mm") + "]");
+                    _inputs.Add((_lastLabel, timePicker));
+                    return;
                 case CheckBox checkBox:
                     sb.AppendLine(checkBox.IsChecked ? "[x]" : "[ ]");
                     _checkBox = checkBox;
@@ -360,7 +368,12 @@ namespace Xamarin.Forms.Platform.Android
                     var field = _inputs.Where(i => i.name != null && arg.StartsWith(i.name + " ")).OrderByDescending(i => i.name.Length).FirstOrDefault();
                     if (field.input == null) return "no entry in '" + arg + "'\n" + Screen();
                     var value = arg.Substring(field.name.Length + 1);
-                    Post(() => field.input.SetValue(field.input is Entry ? Entry.TextProperty : Editor.TextProperty, value));
+                    Post(() =>
+                    {
+                        if (field.input is DatePicker date) date.Date = DateTime.ParseExact(value, "dd-MM-yyyy", null);
+                        else if (field.input is TimePicker time) time.Time = TimeSpan.Parse(value);
+                        else field.input.SetValue(field.input is Entry ? Entry.TextProperty : Editor.TextProperty, value);
+                    });
                     break;
                 case "back":
                     Post(async () =>

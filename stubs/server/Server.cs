@@ -25,6 +25,7 @@ namespace StandInServer
             app.MapSige(data);
             app.MapStaff(data);
             app.MapEducandos(data);
+            app.MapSchool(data);
             app.Start();
             return app;
         }

@@ -1,18 +1,26 @@
 using System;
-using System.Collections.Generic;
+using System.Globalization;
 
 namespace dalrabex.Models
 {
+    // A meeting slot of the class director: free, or booked by this student (with its QR code).
     public class Atendimento
     {
         public int Id { get; set; }
         public DateTime Data { get; set; }
-        public string DataMostrar { get; set; }
-        public string HoraTrim { get; set; }
-        public string DescricaoEstadoReuniao { get; set; }
-        public string ImageEstado { get; set; }
-        public bool MostraCancelar { get; set; }
-        public bool MostraDetalhes { get; set; }
-        public bool MostraPedir { get; set; }
+        public string Sala { get; set; }
+        public string Estado { get; set; }
+        public string Observacao { get; set; }
+        public string ObservacaoDT { get; set; }
+        public string QRCODE { get; set; }
+
+        bool Marcado => Estado == "Marcado";
+        public string DataMostrar => Data.ToString("dddd, dd MMMM", new CultureInfo("pt-PT"));
+        public string HoraTrim => Data.ToString("HH:mm");
+        public string DescricaoEstadoReuniao => Marcado ? "Reunião marcada" : "";
+        public string ImageEstado => Marcado ? "marcado.png" : "";
+        public bool MostraCancelar => Marcado;
+        public bool MostraDetalhes => Marcado;
+        public bool MostraPedir => !Marcado;
     }
 }
