@@ -177,6 +177,12 @@ namespace Xamarin.Forms.Platform.Android
         {
             Post(() => ShowPage(CurrentPage()));
             Settle();
+            // A page that came on screen meanwhile appears too.
+            for (var i = 0; i < 5 && CurrentPage() != _shown; i++)
+            {
+                Post(() => ShowPage(CurrentPage()));
+                Settle();
+            }
             var page = CurrentPage();
             _targets.Clear();
             _inputs.Clear();

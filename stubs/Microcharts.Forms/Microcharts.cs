@@ -17,6 +17,10 @@ namespace Microcharts
     {
         public IEnumerable<ChartEntry> Entries { get; set; }
     }
+
+    public class DonutChart : Chart
+    {
+    }
 }
 
 namespace Microcharts.Forms

@@ -76,6 +76,47 @@ namespace StandInServer
 
             app.MapGet("/magic/Avaliacoes/Instrumentos", (int utilizadorID) => List(data, utilizadorID, "Instrumentos"));
 
+            // The daily records of a month, a day's record, the emojis a reaction takes, and a reaction kept on its day.
+            app.MapGet("/magic/RegistoDiario/GetRegistos", (int utilizadorID, int ano, int mes) =>
+            {
+                var user = Student(data, utilizadorID);
+                lock (data)
+                    return Results.Json(new JsonArray((user?["RegistoDiario"]?.AsArray() ?? new JsonArray())
+                        .Where(r => ((DateTime)r["Data"]).Year == ano && ((DateTime)r["Data"]).Month == mes).Select(r => r.DeepClone()).ToArray()));
+            });
+
+            app.MapGet("/magic/RegistoDiario/GetRegisto", (int utilizadorID, int registoID) =>
+            {
+                var user = Student(data, utilizadorID);
+                lock (data)
+                {
+                    var registo = user?["RegistoDiario"]?.AsArray().FirstOrDefault(r => (int)r["Id"] == registoID);
+                    return registo == null ? Results.NotFound() : Results.Json(registo.DeepClone());
+                }
+            });
+
+            app.MapGet("/magic/RegistoDiario/GetEmojis", () =>
+            {
+                lock (data)
+                    return Results.Json(data.List("emojis").DeepClone());
+            });
+
+            app.MapPost("/magic/RegistoDiario/Reagir", async (HttpRequest request) =>
+            {
+                var body = await request.Body();
+                var user = Student(data, (int)body["UtilizadorID"]);
+                lock (data)
+                {
+                    var registo = user?["RegistoDiario"]?.AsArray().FirstOrDefault(r => Store.Text(r["Id"]) == Store.Text(body["RegistoID"]));
+                    if (registo == null)
+                        return Server.Fail("Registo não encontrado");
+                    if (!data.List("emojis").Any(e => Store.Text(e["Emoji"]) == Store.Text(body["Emoji"])))
+                        return Server.Fail("Reação desconhecida");
+                    registo["Reacao"] = new JsonObject { ["Emoji"] = body["Emoji"]?.DeepClone(), ["Comentario"] = body["Comentario"]?.DeepClone() };
+                }
+                return Server.Ok(null);
+            });
+
             app.MapGet("/magic/Sumarios/GetSumarios", (int utilizadorID) => List(data, utilizadorID, "Sumarios"));
 
             // The lessons from that Monday to the Sunday after.
