@@ -180,3 +180,15 @@ namespace Xamarin.Essentials
         }
     }
 }
+
+namespace Xamarin.Essentials
+{
+    // The phone's clipboard.
+    public static class Clipboard
+    {
+        static string text;
+        public static bool HasText => text != null;
+        public static Task SetTextAsync(string value) { text = value; return Task.CompletedTask; }
+        public static Task<string> GetTextAsync() => Task.FromResult(text);
+    }
+}

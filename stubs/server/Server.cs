@@ -26,6 +26,7 @@ namespace StandInServer
             app.MapStaff(data);
             app.MapEducandos(data);
             app.MapSchool(data);
+            app.MapMeals(data);
             app.Start();
             return app;
         }

@@ -1,23 +1,39 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Threading.Tasks;
-using dalrabex.Models;
-using dalrabex.Models.Server;
 using dalrabex.Models.Sige;
-using dalrabex.ViewModels.Base;
-using Xamarin.CommunityToolkit.ObjectModel;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 
 namespace dalrabex.ViewModels.Carregamentos
 {
+    // The payment's entity, reference and amount, each copied with a tap; closing goes back to the card.
+    [QueryProperty(nameof(Entidade), nameof(Entidade))]
+    [QueryProperty(nameof(Referencia), nameof(Referencia))]
+    [QueryProperty(nameof(Montante), nameof(Montante))]
+    [QueryProperty(nameof(Legenda), nameof(Legenda))]
     public class PaymentConfimationViewModel : BaseViewModel
     {
-        public Command CopyToClipBoardCommand { get; }
+        public Command<string> CopyToClipBoardCommand { get; }
         public Command GoRootCommand { get; }
 
         public PaymentConfimationViewModel()
         {
+            Title = "Pagamento";
+            ReferenciasMB = new ReferenciasMB();
+            CopyToClipBoardCommand = new Command<string>(async texto =>
+            {
+                await Clipboard.SetTextAsync(texto);
+                DialogService.ShowToastSucess("Copiado");
+            });
+            GoRootCommand = new Command(async () => await Shell.Current.GoToAsync("//HomePage"));
+        }
+
+        public string Entidade { set { ReferenciasMB.Entidade = value; Mostrar(); } }
+        public string Referencia { set { ReferenciasMB.Referencia = value; Mostrar(); } }
+        public string Montante { set { ReferenciasMB.Montante = value; Mostrar(); } }
+
+        void Mostrar()
+        {
+            ShowRef = !string.IsNullOrEmpty(ReferenciasMB.Referencia);
+            RaisePropertyChanged(() => ReferenciasMB);
         }
 
         string legenda;
@@ -27,12 +43,7 @@ namespace dalrabex.ViewModels.Carregamentos
             set { legenda = value; RaisePropertyChanged(() => Legenda); }
         }
 
-        ReferenciasMB referenciasMB;
-        public ReferenciasMB ReferenciasMB
-        {
-            get => referenciasMB;
-            set { referenciasMB = value; RaisePropertyChanged(() => ReferenciasMB); }
-        }
+        public ReferenciasMB ReferenciasMB { get; }
 
         bool showRef;
         public bool ShowRef
