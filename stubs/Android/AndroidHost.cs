@@ -237,6 +237,12 @@ namespace Xamarin.Forms.Platform.Android
                     {
                         _lastLabel = text;
                         sb.AppendLine(text);
+                        // A span a person taps, as a link in a text.
+                        foreach (var span in label.FormattedText?.Spans ?? Enumerable.Empty<Span>())
+                        {
+                            var spanTap = span.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
+                            if (spanTap != null) _targets.Add((span.Text, () => spanTap.Command?.Execute(spanTap.CommandParameter)));
+                        }
                         // A check box is named by the label after it: "check TEXT" ticks or unticks it.
                         if (_checkBox != null)
                         {

@@ -82,16 +82,23 @@ namespace StandInServer
                 }
             });
 
-            // The payment provider's notice that a reference was paid.
-            app.MapPost("/pagamentos/Pago", (string referencia) =>
+            // A top-up credits the balance by the amount paid; a meal order books its meals. The annual reference stays open.
+            app.MapPost("/pagamentos/Pago", (string referencia, decimal? montante) =>
             {
                 lock (data)
                 {
                     var encomenda = data.List("encomendas").FirstOrDefault(e => Store.Text(e["Referencia"]) == referencia);
                     if (encomenda == null || (bool)encomenda["Paga"])
                         return Results.NotFound();
-                    encomenda["Paga"] = true;
                     var user = Student(data, (int)encomenda["UtilizadorID"]);
+                    if ((bool?)encomenda["Carregamento"] == true)
+                    {
+                        var valor = (decimal?)encomenda["Montante"] ?? montante ?? 0;
+                        encomenda["Paga"] = Store.Text(encomenda["Modo"]) != "ReferenciaMBAno";
+                        Move(user, "Carregamento " + Store.Text(encomenda["Modo"]), valor);
+                        return Results.Ok();
+                    }
+                    encomenda["Paga"] = true;
                     foreach (var linha in encomenda["Linhas"].AsArray())
                         Booked(user).Add((int)linha["RefeicaoID"]);
                     return Results.Ok();

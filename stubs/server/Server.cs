@@ -27,6 +27,7 @@ namespace StandInServer
             app.MapEducandos(data);
             app.MapSchool(data);
             app.MapMeals(data);
+            app.MapTopUps(data);
             app.Start();
             return app;
         }

@@ -80,6 +80,14 @@ namespace dalrabex.Tests
         public string AddAccount(string email = "ana@example.org", string password = "segredo") =>
             Run("tap Email e senha", "answer " + School, "type Email " + email, "type Senha " + password, "tap Confirmar");
 
+        // The payment network's notice that a reference was paid (with the amount, for a reference open to any).
+        public void Pay(string referencia, decimal? montante = null)
+        {
+            using var client = new System.Net.Http.HttpClient();
+            var url = $"http://127.0.0.1:{_port}/pagamentos/Pago?referencia={referencia}" + (montante == null ? "" : $"&montante={montante.Value.ToString(System.Globalization.CultureInfo.InvariantCulture)}");
+            Task.Run(() => client.PostAsync(url, null)).Result.EnsureSuccessStatusCode();
+        }
+
         public void Dispose()
         {
             if (_server != null) Task.Run(() => _server.StopAsync()).Wait();

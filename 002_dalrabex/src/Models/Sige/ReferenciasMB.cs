@@ -8,5 +8,6 @@ namespace dalrabex.Models.Sige
         public string Entidade { get; set; }
         public string Referencia { get; set; }
         public string Montante { get; set; }
+        public decimal Comissao { get; set; }
     }
 }

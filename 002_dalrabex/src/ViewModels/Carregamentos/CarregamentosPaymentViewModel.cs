@@ -1,30 +1,45 @@
 using System;
-using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
-using dalrabex.Models;
-using dalrabex.Models.Server;
+using dalrabex.Enums;
+using dalrabex.Models.Carregamentos;
 using dalrabex.Models.Sige;
-using dalrabex.ViewModels.Base;
+using dalrabex.Services;
+using dalrabex.Services.Educandos.Carregamentos;
+using dalrabex.Services.RequestProvider;
+using dalrabex.Views.Carregamentos;
+using dalrabex.Views.Pagamentos;
 using Xamarin.CommunityToolkit.ObjectModel;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 
 namespace dalrabex.ViewModels.Carregamentos
 {
+    // A top-up in one form: the amount, the way (MB WAY with the phone, which can be saved) and then its confirmation.
+    [QueryProperty(nameof(ItemId), nameof(ItemId))]
     public class CarregamentosPaymentViewModel : BaseViewModel
     {
-        public Command ClickCarregarMBWayCommand { get; }
+        const string TelefoneGuardado = "TelefoneMBWay";
+        static readonly CarregamentosList[] Modos = Enum.GetValues(typeof(TiposCarregamentosMultibanco)).Cast<TiposCarregamentosMultibanco>()
+            .Where(t => t != TiposCarregamentosMultibanco.ReferenciaMBAno).Select(t => CarregamentosViewModel.Nomeado(new CarregamentosList { Tipo = t, Image = t.ToString().ToLower() + ".png" })).ToArray();
+
         public Command OpenItemsCommand { get; }
+        public Command ClickCarregarMBWayCommand { get; }
 
         public CarregamentosPaymentViewModel()
         {
-        }
-
-        CarregamentosList modoDeCarregamentoSelected;
-        public CarregamentosList ModoDeCarregamentoSelected
-        {
-            get => modoDeCarregamentoSelected;
-            set { modoDeCarregamentoSelected = value; RaisePropertyChanged(() => ModoDeCarregamentoSelected); }
+            Title = "Carregar cartão";
+            Montante = "";
+            ModoDeCarregamentoSelected = Modos.First(m => m.Tipo == TiposCarregamentosMultibanco.MBWay);
+            Telefone = Preferences.Get(TelefoneGuardado, null);
+            SavePrefs = Telefone != null;
+            OpenItemsCommand = new Command(async () =>
+            {
+                var modo = await Application.Current.MainPage.DisplayActionSheet("Método de pagamento", "Cancelar", null, Modos.Select(m => m.Text).ToArray());
+                ModoDeCarregamentoSelected = Modos.FirstOrDefault(m => m.Text == modo) ?? ModoDeCarregamentoSelected;
+            });
+            ClickCarregarMBWayCommand = new Command(async () => await ExecuteClickCarregarMBWayCommand());
         }
 
         string montante;
@@ -32,6 +47,13 @@ namespace dalrabex.ViewModels.Carregamentos
         {
             get => montante;
             set { montante = value; RaisePropertyChanged(() => Montante); }
+        }
+
+        CarregamentosList modoDeCarregamentoSelected;
+        public CarregamentosList ModoDeCarregamentoSelected
+        {
+            get => modoDeCarregamentoSelected;
+            set { modoDeCarregamentoSelected = value; RaisePropertyChanged(() => ModoDeCarregamentoSelected); }
         }
 
         string telefone;
@@ -46,6 +68,45 @@ namespace dalrabex.ViewModels.Carregamentos
         {
             get => savePrefs;
             set { savePrefs = value; RaisePropertyChanged(() => SavePrefs); }
+        }
+
+        async Task ExecuteClickCarregarMBWayCommand()
+        {
+            if (!decimal.TryParse((Montante ?? "").Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out var montante) || montante <= 0)
+            {
+                await DialogService.ShowAlertAsync(Strings.StrAlerta, "Introduza o montante a carregar", Strings.StrClose);
+                return;
+            }
+            var mbway = ModoDeCarregamentoSelected.Tipo == TiposCarregamentosMultibanco.MBWay;
+            var numero = new string((Telefone ?? "").Where(char.IsDigit).ToArray());
+            if (mbway && numero.Length != 9)
+            {
+                await DialogService.ShowAlertAsync(Strings.StrAlerta, "Introduza o número de telemóvel", Strings.StrClose);
+                return;
+            }
+            if (mbway && SavePrefs)
+                Preferences.Set(TelefoneGuardado, Telefone);
+            IsLoading = true;
+            try
+            {
+                var service = DependencyService.Get<CarregamentosService>();
+                var response = mbway ? await service.MBWayAsync(Selected, montante, numero) : await service.ReferenciaAsync(Selected, ModoDeCarregamentoSelected.Tipo, montante);
+                if (!response.Ok)
+                {
+                    await DialogService.ShowAlertAsync(Strings.StrAlerta, response.Message, Strings.StrClose);
+                    return;
+                }
+                var legenda = mbway ? "Aceite o pedido na aplicação MB WAY." : "Pague com estes dados.";
+                await Shell.Current.GoToAsync($"{nameof(PaymentConfimationPage)}?Entidade={response.Value.Entidade}&Referencia={response.Value.Referencia}&Montante={response.Value.Montante}&Legenda={Uri.EscapeDataString(legenda)}");
+            }
+            catch (HttpRequestExceptionEx ex)
+            {
+                await DialogService.ShowAlertAsync(Strings.StrAlerta, ex.Message, Strings.StrClose);
+            }
+            finally
+            {
+                IsLoading = false;
+            }
         }
 
         public void OnAppearing()
