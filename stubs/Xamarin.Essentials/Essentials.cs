@@ -192,3 +192,40 @@ namespace Xamarin.Essentials
         public static Task<string> GetTextAsync() => Task.FromResult(text);
     }
 }
+
+namespace Xamarin.Essentials
+{
+    // The phone's dialer, mail and maps apps; the host prints what each was given.
+    public static class PhoneDialer
+    {
+        public static void Open(string number) => Xamarin.Forms.Platform.Android.AndroidHost.Current.Log("[call] " + number);
+    }
+
+    public class EmailMessage
+    {
+        public List<string> To { get; set; } = new List<string>();
+    }
+
+    public static class Email
+    {
+        public static Task ComposeAsync(EmailMessage message)
+        {
+            Xamarin.Forms.Platform.Android.AndroidHost.Current.Log("[mail] " + string.Join(", ", message.To));
+            return Task.CompletedTask;
+        }
+    }
+
+    public class Placemark
+    {
+        public string Thoroughfare { get; set; }
+    }
+
+    public static class Map
+    {
+        public static Task OpenAsync(Placemark placemark)
+        {
+            Xamarin.Forms.Platform.Android.AndroidHost.Current.Log("[map] " + placemark.Thoroughfare);
+            return Task.CompletedTask;
+        }
+    }
+}

@@ -26,6 +26,12 @@ namespace StandInServer
                     return Results.Json(data.List("noticias").DeepClone());
             });
 
+            app.MapGet("/magic/Escola/GetContactos", () =>
+            {
+                lock (data)
+                    return Results.Json(data.Seed("contactos")?.DeepClone() ?? new JsonObject());
+            });
+
             // The class director and the slots that are free or the student's.
             app.MapGet("/magic/Atendimento/GetAtendimento", (int utilizadorID) =>
             {

@@ -74,5 +74,32 @@ namespace dalrabex.Tests
             var sessao = Assert.Single(phone.Store.List("sessoes"));
             Assert.Equal(101, (int)sessao["UtilizadorID"]);
         }
+
+        [Fact]
+        public void TheHiddenStartTabShowsTheNewsAndReachesTheSchool()
+        {
+            using var phone = new Phone();
+            phone.Seed["noticias"] = JsonNode.Parse(@"[ { ""Id"": 1, ""title"": ""Feira do livro"", ""text"": ""No ginásio."" } ]");
+            phone.Seed["contactos"] = JsonNode.Parse(@"{ ""Telefone"": ""210000000"", ""Email"": ""secretaria@example.org"", ""Morada"": ""Rua da Escola, 1"" }");
+            phone.Start();
+            phone.AddAccount();
+            phone.Host.Post(async () => await Xamarin.Forms.Shell.Current.Navigation.PushAsync(new Views.FirstPage()));
+            var screen = phone.Host.Screen();
+            Assert.Contains("Feira do livro", screen);
+            Assert.Contains("[call] 210000000", phone.Run("tap \uf095"));
+            Assert.Contains("[mail] secretaria@example.org", phone.Run("tap \uf0e0"));
+            Assert.Contains("No ginásio.", phone.Run("tap Feira do livro"));
+        }
+
+        [Fact]
+        public void TheMorePageListsTheStoredItems()
+        {
+            using var phone = new Phone();
+            phone.Start();
+            Xamarin.Forms.DependencyService.Get<Services.MockDataStore>().AddItemAsync(new Models.Item { Text = "Regulamento", Description = "Regras da escola" });
+            phone.Host.Post(async () => await Xamarin.Forms.Shell.Current.Navigation.PushAsync(new Views.MorePage()));
+            Assert.Contains("Regulamento\nRegras da escola", phone.Host.Screen());
+            Assert.Contains("[alert] Regulamento: Regras da escola", phone.Run("tap Regulamento"));
+        }
     }
 }

@@ -31,7 +31,17 @@ namespace dalrabex.Services
         }
     }
 
+    // Items kept in memory, in the order they were added.
     public class MockDataStore
     {
+        readonly List<Models.Item> _items = new List<Models.Item>();
+
+        public Task<bool> AddItemAsync(Models.Item item)
+        {
+            _items.Add(item);
+            return Task.FromResult(true);
+        }
+
+        public Task<IEnumerable<Models.Item>> GetItemsAsync() => Task.FromResult<IEnumerable<Models.Item>>(_items.ToArray());
     }
 }
