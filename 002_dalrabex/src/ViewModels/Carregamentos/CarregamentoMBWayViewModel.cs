@@ -47,13 +47,10 @@ namespace dalrabex.ViewModels.Carregamentos
 
         async Task ExecuteClickCarregarMBWayCommand()
         {
-            var numero = new string((Telefone ?? "").Where(char.IsDigit).ToArray());
-            if (numero.Length != 9)
-            {
-                await DialogService.ShowAlertAsync(Strings.StrAlerta, "Introduza o número de telemóvel", Strings.StrClose);
+            var numero = await Pagamento.TelemovelAsync(DialogService, Telefone);
+            if (numero == null)
                 return;
-            }
-            var montante = await MontanteValido();
+            var montante = await Pagamento.MontanteAsync(DialogService, Montante);
             if (montante == null)
                 return;
             var response = await DependencyService.Get<CarregamentosService>().MBWayAsync(Selected, montante.Value, numero);

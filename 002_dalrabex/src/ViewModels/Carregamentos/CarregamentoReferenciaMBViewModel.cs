@@ -77,18 +77,9 @@ namespace dalrabex.ViewModels.Carregamentos
             set { montateATransferir = value; RaisePropertyChanged(() => MontateATransferir); }
         }
 
-        // The amount typed, when it is one above zero.
-        protected async Task<decimal?> MontanteValido()
-        {
-            if (decimal.TryParse((Montante ?? "").Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out var montante) && montante > 0)
-                return montante;
-            await DialogService.ShowAlertAsync(Strings.StrAlerta, "Introduza o montante a carregar", Strings.StrClose);
-            return null;
-        }
-
         async Task ExecuteClickCalcularTaxaCommand()
         {
-            var montante = await MontanteValido();
+            var montante = await Pagamento.MontanteAsync(DialogService, Montante);
             if (montante == null)
                 return;
             var taxa = await DependencyService.Get<CarregamentosService>().CalcularTaxaAsync(Selected, montante.Value, Tipo);
@@ -98,7 +89,7 @@ namespace dalrabex.ViewModels.Carregamentos
 
         async Task ExecuteClickStep2Command()
         {
-            var montante = await MontanteValido();
+            var montante = await Pagamento.MontanteAsync(DialogService, Montante);
             if (montante == null)
                 return;
             var response = await DependencyService.Get<CarregamentosService>().ReferenciaAsync(Selected, Tipo, montante);

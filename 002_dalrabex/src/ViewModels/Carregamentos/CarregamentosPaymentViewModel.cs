@@ -72,32 +72,26 @@ namespace dalrabex.ViewModels.Carregamentos
 
         async Task ExecuteClickCarregarMBWayCommand()
         {
-            if (!decimal.TryParse((Montante ?? "").Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out var montante) || montante <= 0)
-            {
-                await DialogService.ShowAlertAsync(Strings.StrAlerta, "Introduza o montante a carregar", Strings.StrClose);
+            var montante = await Pagamento.MontanteAsync(DialogService, Montante);
+            if (montante == null)
                 return;
-            }
             var mbway = ModoDeCarregamentoSelected.Tipo == TiposCarregamentosMultibanco.MBWay;
-            var numero = new string((Telefone ?? "").Where(char.IsDigit).ToArray());
-            if (mbway && numero.Length != 9)
-            {
-                await DialogService.ShowAlertAsync(Strings.StrAlerta, "Introduza o número de telemóvel", Strings.StrClose);
+            string numero = null;
+            if (mbway && (numero = await Pagamento.TelemovelAsync(DialogService, Telefone)) == null)
                 return;
-            }
             if (mbway && SavePrefs)
                 Preferences.Set(TelefoneGuardado, Telefone);
             IsLoading = true;
             try
             {
                 var service = DependencyService.Get<CarregamentosService>();
-                var response = mbway ? await service.MBWayAsync(Selected, montante, numero) : await service.ReferenciaAsync(Selected, ModoDeCarregamentoSelected.Tipo, montante);
+                var response = mbway ? await service.MBWayAsync(Selected, montante.Value, numero) : await service.ReferenciaAsync(Selected, ModoDeCarregamentoSelected.Tipo, montante);
                 if (!response.Ok)
                 {
                     await DialogService.ShowAlertAsync(Strings.StrAlerta, response.Message, Strings.StrClose);
                     return;
                 }
-                var legenda = mbway ? "Aceite o pedido na aplicação MB WAY." : "Pague com estes dados.";
-                await Shell.Current.GoToAsync($"{nameof(PaymentConfimationPage)}?Entidade={response.Value.Entidade}&Referencia={response.Value.Referencia}&Montante={response.Value.Montante}&Legenda={Uri.EscapeDataString(legenda)}");
+                await Pagamento.AbrirConfirmacaoAsync(response.Value, mbway ? "Aceite o pedido na aplicação MB WAY." : "Pague com estes dados.");
             }
             catch (HttpRequestExceptionEx ex)
             {

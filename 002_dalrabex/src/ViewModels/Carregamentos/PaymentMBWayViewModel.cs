@@ -91,25 +91,21 @@ namespace dalrabex.ViewModels.Carregamentos
         async Task ExecuteClickCarregarMBWayCommand()
         {
             var mbway = ModoDeCarregamentoSelected.Modo == ModoPagamento.MBWAY;
-            var numero = new string((Telefone ?? "").Where(char.IsDigit).ToArray());
-            if (mbway && numero.Length != 9)
-            {
-                await DialogService.ShowAlertAsync(Strings.StrAlerta, "Introduza o número de telemóvel", Strings.StrClose);
+            string numero = null;
+            if (mbway && (numero = await Pagamento.TelemovelAsync(DialogService, Telefone)) == null)
                 return;
-            }
             if (mbway && SavePrefs)
                 Preferences.Set(TelefoneGuardado, Telefone);
             IsLoading = true;
             try
             {
-                var response = await DependencyService.Get<RefeicoesService>().EncomendarAsync(Selected, Refeicao, ModoDeCarregamentoSelected.Modo, mbway ? numero : null);
+                var response = await DependencyService.Get<RefeicoesService>().EncomendarAsync(Selected, Refeicao, ModoDeCarregamentoSelected.Modo, numero);
                 if (!response.Ok)
                 {
                     await DialogService.ShowAlertAsync(Strings.StrAlerta, response.Message, Strings.StrClose);
                     return;
                 }
-                var legenda = mbway ? "Aceite o pagamento na aplicação MB WAY." : "Pague num Multibanco ou no homebanking com estes dados.";
-                await Shell.Current.GoToAsync($"{nameof(PaymentConfimationPage)}?Entidade={response.Value.Entidade}&Referencia={response.Value.Referencia}&Montante={response.Value.Montante}&Legenda={System.Uri.EscapeDataString(legenda)}");
+                await Pagamento.AbrirConfirmacaoAsync(response.Value, mbway ? "Aceite o pagamento na aplicação MB WAY." : "Pague num Multibanco ou no homebanking com estes dados.");
             }
             catch (HttpRequestExceptionEx ex)
             {
