@@ -33,12 +33,6 @@ namespace dalrabex.Models.Sige
             get => adicionados;
             set { adicionados = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Adicionados))); }
         }
-
-        public void Refresh()
-        {
-            foreach (var name in new[] { nameof(Estado), nameof(EstadoMarcacao), nameof(MostraLabelMarcada), nameof(MostraLabelMarcar), nameof(MostraLabelConsumida), nameof(MostraLabelIndisponivel) })
-                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
-        }
     }
 
     // A named choice of the meals: a period (lunch, dinner), a dish or a canteen.

@@ -21,12 +21,15 @@ namespace dalrabex.Services.Sige.Saldo
             if (!response.Ok)
                 throw new HttpRequestExceptionEx(System.Net.HttpStatusCode.NotFound, response.Message);
             await _cache.AddItemAsync(response.Value);
-            // The card shows amounts in its school's currency.
-            card.Moeda = response.Value.Moeda;
-            var secureStorage = DependencyService.Get<SecureStorage.SecureStorageService>();
-            var cards = await secureStorage.GetCredentials();
-            cards.ForEach(c => c.Moeda = c.Id == card.Id ? card.Moeda : c.Moeda);
-            await secureStorage.SetCredentials(cards);
+            // The card shows amounts in its school's currency; the stored cards learn it once.
+            if (card.Moeda != response.Value.Moeda)
+            {
+                card.Moeda = response.Value.Moeda;
+                var secureStorage = DependencyService.Get<SecureStorage.SecureStorageService>();
+                var cards = await secureStorage.GetCredentials();
+                cards.ForEach(c => c.Moeda = c.Id == card.Id ? card.Moeda : c.Moeda);
+                await secureStorage.SetCredentials(cards);
+            }
             return response.Value;
         }
     }
