@@ -28,7 +28,7 @@ namespace StandInServer
 
             app.MapGet("/Utilizador/GetUtilizador", (int id) =>
             {
-                var user = FindUser(data, u => (int?)u["IDAlunoSige"] == id);
+                var user = Student(data, id);
                 return user == null ? Server.Fail("Utilizador não encontrado") : Server.Ok(user["Utilizador"]);
             });
 
@@ -60,6 +60,9 @@ namespace StandInServer
                 return Server.Ok(null);
             });
         }
+
+        // The seeded user of that id (the card's IDAlunoSige).
+        public static JsonObject Student(Store data, int id) => FindUser(data, u => (int?)u["IDAlunoSige"] == id);
 
         // A seeded user: { "Password", "Pin", "Utilizador": { the card server's user } }.
         public static JsonObject FindUser(Store data, Func<JsonObject, bool> match, JsonNode password = null, string secret = null)

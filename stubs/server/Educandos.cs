@@ -7,12 +7,10 @@ namespace StandInServer
 {
     public static class Educandos
     {
-        // The seeded user of that id (as the card's IDAlunoSige).
-        static JsonObject Student(Store data, int id) => Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == id);
 
         static IResult List(Store data, int id, string list)
         {
-            var user = Student(data, id);
+            var user = Accounts.Student(data, id);
             if (user == null)
                 return Results.NotFound();
             lock (data)
@@ -27,7 +25,7 @@ namespace StandInServer
             app.MapPost("/magic/Faltas/Justificar", async (HttpRequest request) =>
             {
                 var body = await request.Body();
-                var user = Student(data, (int)body["UtilizadorID"]);
+                var user = Accounts.Student(data, (int)body["UtilizadorID"]);
                 if (user == null)
                     return Server.Fail("Aluno não encontrado");
                 lock (data)
@@ -52,7 +50,7 @@ namespace StandInServer
             // The grades of each subject and term, and the global appreciation, of the year or of the interim assessments.
             app.MapGet("/magic/Avaliacoes/AvaliacaoGlobal", (int utilizadorID, bool intercalares) =>
             {
-                var user = Student(data, utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 if (user == null)
                     return Results.NotFound();
                 lock (data)
@@ -69,7 +67,7 @@ namespace StandInServer
             // The terms the grades are given in.
             app.MapGet("/magic/Avaliacoes/Periodos", (int utilizadorID, bool intercalares) =>
             {
-                var user = Student(data, utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 lock (data)
                     return Results.Json(user?[intercalares ? "AvaliacoesIntercalares" : "Avaliacoes"]?["Periodos"]?.DeepClone() ?? new JsonArray());
             });
@@ -79,7 +77,7 @@ namespace StandInServer
             // The daily records of a month, a day's record, the emojis a reaction takes, and a reaction kept on its day.
             app.MapGet("/magic/RegistoDiario/GetRegistos", (int utilizadorID, int ano, int mes) =>
             {
-                var user = Student(data, utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 lock (data)
                     return Results.Json(new JsonArray((user?["RegistoDiario"]?.AsArray() ?? new JsonArray())
                         .Where(r => ((DateTime)r["Data"]).Year == ano && ((DateTime)r["Data"]).Month == mes).Select(r => r.DeepClone()).ToArray()));
@@ -87,7 +85,7 @@ namespace StandInServer
 
             app.MapGet("/magic/RegistoDiario/GetRegisto", (int utilizadorID, int registoID) =>
             {
-                var user = Student(data, utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 lock (data)
                 {
                     var registo = user?["RegistoDiario"]?.AsArray().FirstOrDefault(r => (int)r["Id"] == registoID);
@@ -104,7 +102,7 @@ namespace StandInServer
             app.MapPost("/magic/RegistoDiario/Reagir", async (HttpRequest request) =>
             {
                 var body = await request.Body();
-                var user = Student(data, (int)body["UtilizadorID"]);
+                var user = Accounts.Student(data, (int)body["UtilizadorID"]);
                 lock (data)
                 {
                     var registo = user?["RegistoDiario"]?.AsArray().FirstOrDefault(r => Store.Text(r["Id"]) == Store.Text(body["RegistoID"]));
@@ -122,7 +120,7 @@ namespace StandInServer
             // The lessons from that Monday to the Sunday after.
             app.MapGet("/magic/Horario/GetHorario", (int utilizadorID, DateTime inicio) =>
             {
-                var user = Student(data, utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 lock (data)
                     return Results.Json(new JsonArray((user?["Horario"]?.AsArray() ?? new JsonArray())
                         .Where(l => (DateTime)l["Inicio"] >= inicio && (DateTime)l["Inicio"] < inicio.AddDays(7)).Select(l => l.DeepClone()).ToArray()));
@@ -133,7 +131,7 @@ namespace StandInServer
             // The guardian has read the entry.
             app.MapPost("/magic/Agenda/TomarConhecimento", (int utilizadorID, int adendaID) =>
             {
-                var user = Student(data, utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 lock (data)
                 {
                     var adenda = user?["Agenda"]?.AsArray().FirstOrDefault(a => (int)a["Id"] == adendaID);

@@ -10,8 +10,6 @@ namespace StandInServer
     {
         public const string Entidade = "21312";
 
-        static JsonObject Student(Store data, int id) => Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == id);
-
         static JsonArray Booked(JsonObject user) => (user["Marcacoes"] ??= new JsonArray()).AsArray();
 
         static decimal Balance(JsonObject user) => (user["Movimentos"]?.AsArray() ?? new JsonArray()).Sum(m => (decimal)m["Valor"]);
@@ -33,7 +31,7 @@ namespace StandInServer
             // The meals from that Monday to the Sunday after, of the canteen asked (all when none), each with the card's state.
             app.MapGet("/magic/Refeicoes/GetSemana", (int utilizadorID, DateTime inicio, int? refeitorioID) =>
             {
-                var user = Student(data, utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 if (user == null)
                     return Results.NotFound();
                 lock (data)
@@ -90,7 +88,7 @@ namespace StandInServer
                     var encomenda = data.List("encomendas").FirstOrDefault(e => Store.Text(e["Referencia"]) == referencia);
                     if (encomenda == null || (bool)encomenda["Paga"])
                         return Results.NotFound();
-                    var user = Student(data, (int)encomenda["UtilizadorID"]);
+                    var user = Accounts.Student(data, (int)encomenda["UtilizadorID"]);
                     if ((bool?)encomenda["Carregamento"] == true)
                     {
                         var valor = (decimal?)encomenda["Montante"] ?? montante ?? 0;
@@ -108,7 +106,7 @@ namespace StandInServer
 
         static IResult Book(Store data, int utilizadorID, int refeicaoID, bool marcar)
         {
-            var user = Student(data, utilizadorID);
+            var user = Accounts.Student(data, utilizadorID);
             lock (data)
             {
                 var refeicao = data.List("refeicoes").FirstOrDefault(r => (int)r["Id"] == refeicaoID);

@@ -85,14 +85,14 @@ namespace StandInServer
 
             app.MapGet("/magic/Mensagens/GetMensagens", (int utilizadorID) =>
             {
-                var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 lock (data)
                     return Results.Json(user?["Mensagens"]?.DeepClone() ?? new JsonArray());
             });
 
             app.MapPost("/magic/Mensagens/MarcarLida", (int utilizadorID, int mensagemID) =>
             {
-                var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 lock (data)
                 {
                     var mensagem = user?["Mensagens"]?.AsArray().FirstOrDefault(m => (int)m["Id"] == mensagemID);

@@ -14,7 +14,7 @@ namespace StandInServer
             // A new code each time it is asked for: the card serial and a one-time number; the server keeps them.
             app.MapGet("/magic/Utilizador/CartaoQRCode", (int utilizadorID) =>
             {
-                var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 if (user == null)
                     return Results.NotFound();
                 lock (data)
@@ -40,7 +40,7 @@ namespace StandInServer
             // The balance is what the movements add up to.
             app.MapGet("/magic/Utilizador/Saldo", (int utilizadorID) =>
             {
-                var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 if (user == null)
                     return Server.Fail("Utilizador não encontrado");
                 lock (data)
@@ -50,7 +50,7 @@ namespace StandInServer
             // Newest first, each with the balance after it, a page of Linhas at a time.
             app.MapGet("/magic/Movimentos/GetMovimentos", (int utilizadorID, int pagina, int linhas) =>
             {
-                var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 if (user == null)
                     return Results.NotFound();
                 lock (data)
@@ -68,7 +68,7 @@ namespace StandInServer
 
             app.MapGet("/magic/Movimentos/GetDetalhes", (int utilizadorID, int movimentoID) =>
             {
-                var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 lock (data)
                 {
                     var move = user == null ? null : Movements(user).FirstOrDefault(m => (int)m["Id"] == movimentoID);
@@ -79,14 +79,14 @@ namespace StandInServer
             // The purchases not picked up yet.
             app.MapGet("/magic/Compras/GetComprasPorLevantar", (int utilizadorID) =>
             {
-                var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 lock (data)
                     return Results.Json(new JsonArray((user?["Compras"]?.AsArray() ?? new JsonArray()).Where(c => (bool?)c["Levantada"] != true).Select(c => c.DeepClone()).ToArray()));
             });
 
             app.MapGet("/magic/Compras/GetCompra", (int utilizadorID, int compraID) =>
             {
-                var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 lock (data)
                 {
                     var compra = user?["Compras"]?.AsArray().FirstOrDefault(c => (int)c["Id"] == compraID);
@@ -97,7 +97,7 @@ namespace StandInServer
             // Newest first, a page at a time.
             app.MapGet("/magic/Acessos/GetAcessos", (int utilizadorID, int pagina, int linhas) =>
             {
-                var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 if (user == null)
                     return Results.NotFound();
                 lock (data)

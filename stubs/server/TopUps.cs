@@ -75,7 +75,7 @@ namespace StandInServer
             app.MapPost("/magic/Carregamentos/Registo", async (HttpRequest request) =>
             {
                 var body = await request.Body();
-                var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == (int)body["UtilizadorID"]);
+                var user = Accounts.Student(data, (int)body["UtilizadorID"]);
                 if (user == null)
                     return Server.Fail("Utilizador não encontrado");
                 lock (data)
@@ -85,7 +85,7 @@ namespace StandInServer
 
             app.MapGet("/magic/Carregamentos/Registo", (int utilizadorID) =>
             {
-                var user = Accounts.FindUser(data, u => (int?)u["IDAlunoSige"] == utilizadorID);
+                var user = Accounts.Student(data, utilizadorID);
                 lock (data)
                     return Server.Ok(user?["RegistoCarregamentos"]);
             });
