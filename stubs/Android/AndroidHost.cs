@@ -1,5 +1,5 @@
 // Stand-in for the Android host: the main thread (a queue pumped until the app is idle), timers on a clock that
-// `wait` moves, the screen printed as text, and a person's input (tap, type, back, open, answer, scroll, wait).
+// `wait` moves, the screen printed as text, and a person's input (tap, type, back, open, answer, scroll, resume, wait).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -413,6 +413,10 @@ namespace Xamarin.Forms.Platform.Android
                 case "scroll":
                     // Each list on screen scrolls to its end.
                     foreach (var list in _lists.ToList()) Post(list.SendRemainingItemsThresholdReached);
+                    break;
+                case "resume":
+                    // A person leaves the app and comes back to it.
+                    Post(() => { Activity.PerformPause(); Activity.PerformResume(); });
                     break;
                 case "wait":
                     Wait(TimeSpan.FromSeconds(double.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)));

@@ -193,6 +193,27 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 
+    // The app's own files (the images' cache): a folder "store" under DALRABEX_DATA, else under the user's local data.
+    class AppStore : IIsolatedStorageFile
+    {
+        readonly string _root = Path.Combine(Environment.GetEnvironmentVariable("DALRABEX_DATA") is string data && data.Length > 0 ? data
+            : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "dalrabex"), "store");
+
+        string Full(string path) => Path.Combine(_root, path);
+
+        public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Full(path)));
+        public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));
+        public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Full(path)));
+        public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(File.GetLastWriteTime(Full(path))));
+        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => OpenFileAsync(path, mode, access, FileShare.Read);
+
+        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Full(path)));
+            return Task.FromResult<Stream>(File.Open(Full(path), mode, access, share));
+        }
+    }
+
     class AndroidPlatformServices : IPlatformServices
     {
         public bool IsInvokeRequired => false;
@@ -236,7 +257,7 @@ namespace Xamarin.Forms.Platform.Android
 
         public Color GetNamedColor(string name) => Color.Default;
         public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => new System.Net.Http.HttpClient().GetStreamAsync(uri);
-        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
+        public IIsolatedStorageFile GetUserStoreForApplication() => new AppStore();
         public void OpenUriAction(Uri uri) => AndroidHost.Current.Log("open uri " + uri);
         public void StartTimer(TimeSpan interval, Func<bool> callback) => AndroidHost.Current.StartTimer(interval, callback);
         public void QuitApplication() { }

@@ -96,13 +96,6 @@ namespace Xamarin.Essentials
             values[key] = value;
             Store.Save(File, values);
         }
-
-        public static void Remove(string key)
-        {
-            var values = Store.Load(File);
-            values.Remove(key);
-            Store.Save(File, values);
-        }
     }
 
     public static class SecureStorage
@@ -122,16 +115,6 @@ namespace Xamarin.Essentials
             Store.Save(File, values);
             return Task.CompletedTask;
         }
-
-        public static bool Remove(string key)
-        {
-            var values = Store.Load(File);
-            var removed = values.Remove(key);
-            Store.Save(File, values);
-            return removed;
-        }
-
-        public static void RemoveAll() => Store.Save(File, new Dictionary<string, string>());
     }
 }
 

@@ -1,4 +1,5 @@
 // The server stand-in's school records of a student: absences and their justification, behaviour.
+using System.Globalization;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
@@ -115,7 +116,15 @@ namespace StandInServer
                 return Server.Ok(null);
             });
 
-            app.MapGet("/magic/Sumarios/GetSumarios", (int utilizadorID) => List(data, utilizadorID, "Sumarios"));
+            // Newest first: by day (dd-MM-yyyy), then by hour.
+            app.MapGet("/magic/Sumarios/GetSumarios", (int utilizadorID) =>
+            {
+                var user = Accounts.Student(data, utilizadorID);
+                lock (data)
+                    return Results.Json(new JsonArray((user?["Sumarios"]?.AsArray() ?? new JsonArray())
+                        .OrderByDescending(s => DateTime.ParseExact((string)s["Data"], "dd-MM-yyyy", CultureInfo.InvariantCulture))
+                        .ThenByDescending(s => (string)s["Hora"]).Select(s => s.DeepClone()).ToArray()));
+            });
 
             // The lessons from that Monday to the Sunday after.
             app.MapGet("/magic/Horario/GetHorario", (int utilizadorID, DateTime inicio) =>

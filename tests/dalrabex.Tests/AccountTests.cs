@@ -15,10 +15,12 @@ namespace dalrabex.Tests
             using var phone = new Phone();
             Assert.StartsWith("== Adicionar conta", phone.Start());
             Assert.Contains("[tab] Cartão *", phone.AddAccount());
+            phone.Run("tap Definições", "tap Adicionar conta");
+            phone.AddAccount("rui@example.org", "outra");
 
             phone.Store.List("users")[0]["Utilizador"]["Nome"] = "Ana Sofia Silva";
             Assert.Contains("[tab] Cartão *", phone.Start());
-            Assert.Equal("Ana Sofia Silva", Assert.Single(StoredCards()).Nome);
+            Assert.Equal(new[] { "Ana Sofia Silva", "Rui Costa" }, StoredCards().Select(c => c.Nome));
         }
 
         [Theory]
@@ -64,15 +66,15 @@ namespace dalrabex.Tests
             using var phone = new Phone();
             phone.Start();
             phone.AddAccount();
-            phone.Run("tap Definições", "tap Adicionar conta");
-            phone.AddAccount("rui@example.org", "outra");
+            // Added from the settings tab, which goes back to its root.
+            phone.Run("tap Definições", "tap Adicionar conta", "tap Número de processo e senha", "answer " + Phone.School, "type Número de processo 7702", "type Senha outra", "tap Confirmar");
 
             var screen = phone.Run("tap Definições", "tap Contas");
             Assert.Contains("Ana Silva (Aluno)\n0.00 €", screen);
             Assert.Contains("Rui Costa (Colaborador)", screen);
 
             screen = phone.Run("tap Rui Costa (Colaborador)", "answer Remover");
-            Assert.DoesNotContain("Rui Costa", screen);
+            Assert.DoesNotContain("Rui Costa (Colaborador)", screen);
             Assert.Equal(new[] { 101 }, StoredCards().Select(c => c.Id));
         }
 

@@ -12,7 +12,8 @@ namespace dalrabex.Tests
         {
             var phone = new Phone();
             var user = phone.Seed["users"][0];
-            user["Sumarios"] = JsonNode.Parse(@"[ { ""Discipline"": ""Matemática"", ""Data"": ""14-09-2026"", ""Hora"": ""08:30"", ""Text"": ""Equações do 2.º grau"" } ]");
+            user["Sumarios"] = JsonNode.Parse(@"[ { ""Discipline"": ""Matemática"", ""Data"": ""14-09-2026"", ""Hora"": ""08:30"", ""Text"": ""Equações do 2.º grau"" },
+                { ""Discipline"": ""Física"", ""Data"": ""02-10-2026"", ""Hora"": ""10:15"", ""Text"": ""Movimento"" } ]");
             user["Horario"] = new JsonArray(
                 new JsonObject { ["Inicio"] = Monday.AddHours(8.5), ["Fim"] = Monday.AddHours(10), ["Disciplina"] = "Matemática", ["Sala"] = "B12" },
                 new JsonObject { ["Inicio"] = Monday.AddDays(8).AddHours(10), ["Fim"] = Monday.AddDays(8).AddHours(11.5), ["Disciplina"] = "Inglês", ["Sala"] = "A3" });
@@ -26,10 +27,10 @@ namespace dalrabex.Tests
         }
 
         [Fact]
-        public void TheSummariesList()
+        public void TheSummariesListNewestFirst()
         {
             using var phone = StudentWithLessons();
-            Assert.Contains("MATEMÁTICA\n14-09-2026\n08:30\nEquações do 2.º grau", phone.Open("SumariosPage"));
+            Assert.Contains("FÍSICA\n02-10-2026\n10:15\nMovimento\nMATEMÁTICA\n14-09-2026\n08:30\nEquações do 2.º grau", phone.Open("SumariosPage"));
         }
 
         [Fact]

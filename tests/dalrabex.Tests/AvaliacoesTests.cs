@@ -49,6 +49,15 @@ namespace dalrabex.Tests
         }
 
         [Fact]
+        public void ASemesterYearsDetailsAreHeadedBySemester()
+        {
+            using var phone = StudentWithGrades();
+            phone.Store.List("users")[0]["Avaliacoes"]["Periodos"].AsArray().RemoveAt(2);
+            phone.Open("AvaliacoesPage");
+            Assert.Contains("Matemática\n1º SEMESTRE\nTestes\n15\n", phone.Run("tap Matemática"));
+        }
+
+        [Fact]
         public void TheGlobalAppreciationIsGroupedByTerm()
         {
             using var phone = StudentWithGrades();

@@ -56,11 +56,13 @@ namespace dalrabex.Tests
         }
 
         [Fact]
-        public void TheQrCodeIsTheServersAndRenewsEveryMinute()
+        public void TheQrCodeIsTheServersAndRenewsEveryMinuteAlsoAfterAReturn()
         {
             using var phone = StudentOnTheCard();
             Assert.Contains("[QR_CODE: C0101-000001]", phone.Run("tap Cartão"));
             Assert.Contains("[QR_CODE: C0101-000002]", phone.Run("wait 60"));
+            Assert.Contains("[QR_CODE: C0101-000003]", phone.Run("tap Ler código do posto", "back"));
+            Assert.Contains("[QR_CODE: C0101-000004]", phone.Run("wait 60"));
         }
 
         [Fact]

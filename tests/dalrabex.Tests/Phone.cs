@@ -72,9 +72,8 @@ namespace dalrabex.Tests
             return screen;
         }
 
-        // Opens a route for the first stored card, as its tile does.
-        public string Open(string route) =>
-            Run($"open {route}?ItemId={new dalrabex.Services.SecureStorage.SecureStorageService().GetCredentials().Result[0].UID}");
+        // Opens a page by its route alone, as an app link does: it is for the card in use.
+        public string Open(string route) => Run("open " + route);
 
         // Stores the user's cards by the e-mail login.
         public string AddAccount(string email = "ana@example.org", string password = "segredo") =>

@@ -22,7 +22,8 @@ namespace dalrabex.Tests
         {
             var phone = new Phone();
             phone.Seed["refeicoes"] = new JsonArray(
-                Meal(1, NextMonday, "Peixe grelhado"), Meal(2, NextMonday.AddDays(1), "Massa à bolonhesa"), Meal(3, NextMonday.AddDays(-14), "Frango assado"));
+                Meal(1, NextMonday, "Peixe grelhado"), Meal(2, NextMonday.AddDays(1), "Massa à bolonhesa"), Meal(3, NextMonday.AddDays(-14), "Frango assado"),
+                Meal(4, NextMonday.AddDays(7), "Sopa"));
             phone.Seed["users"][0]["Movimentos"] = new JsonArray(new JsonObject { ["Id"] = 1, ["Data"] = DateTime.Today.AddDays(-20), ["Descricao"] = "Carregamento", ["Valor"] = 10m });
             phone.Seed["users"][0]["Marcacoes"] = new JsonArray(3);
             phone.Start();
@@ -57,11 +58,11 @@ namespace dalrabex.Tests
         }
 
         [Fact]
-        public void BuyingTwoMealsPaysTheirTotalByMbWay()
+        public void BuyingMealsOfTwoWeeksPaysTheirTotalByMbWay()
         {
             using var phone = StudentWithMeals();
             phone.Open("RefeicoesCompraDinheiroPage");
-            var screen = phone.Run("tap icon f054", "tap icon f055", "tap icon f055");
+            var screen = phone.Run("tap icon f054", "tap icon f055", "tap icon f054", "tap icon f055");
             Assert.Contains("Finalizar 5.00 €", screen);
 
             Assert.Contains("[alert] Alerta: Introduza o número de telemóvel", phone.Run("tap Finalizar 5.00 €", "tap Confirmar"));

@@ -54,9 +54,7 @@ namespace dalrabex.Tests
             phone.Run("tap Saldo e movimentos");
             phone.Store.List("users")[0]["Movimentos"].AsArray().Add(new JsonObject { ["Id"] = 13, ["Data"] = new DateTime(2026, 9, 20), ["Descricao"] = "Carregamento", ["Valor"] = 10m });
 
-            phone.Host.Activity.PerformPause();
-            phone.Host.Activity.PerformResume();
-            Assert.StartsWith("== Saldo 13.50 €", phone.Host.Screen());
+            Assert.StartsWith("== Saldo 13.50 €", phone.Run("resume"));
         }
 
         [Fact]
@@ -66,7 +64,7 @@ namespace dalrabex.Tests
             phone.Start();
             phone.AddAccount();
             var screen = phone.Run("tap Saldo e movimentos");
-            Assert.Equal("== Saldo 0.00 €\nAna Silva  \n[icon f410]\n", screen);
+            Assert.Equal("== Saldo 0.00 €\nAna Silva  10A\n[icon f410]\n", screen);
         }
 
         [Fact]

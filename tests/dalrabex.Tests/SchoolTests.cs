@@ -9,7 +9,7 @@ namespace dalrabex.Tests
         static Phone Guardian()
         {
             var phone = new Phone();
-            phone.Seed["noticias"] = JsonNode.Parse(@"[ { ""Id"": 1, ""title"": ""Feira do livro"", ""text"": ""De 2 a 6 de novembro, no ginásio."", ""imageuri"": ""feira.png"" } ]");
+            phone.Seed["noticias"] = JsonNode.Parse(@"[ { ""Id"": 1, ""title"": ""Feira do livro"", ""text"": ""De 2 a 6 de novembro, no ginásio."", ""imageuri"": ""https://escola.example/feira.png"" } ]");
             phone.Seed["diretorTurma"] = JsonNode.Parse(@"{ ""DiretorTurma"": ""Prof. João Lima"", ""EmailDT"": ""joao.lima@example.org"", ""HorarioAtendimentoShow"": ""Terças, 10:00-11:00"" }");
             phone.Seed["vagas"] = new JsonArray(
                 new JsonObject { ["Id"] = 1, ["Data"] = new DateTime(2026, 11, 3, 10, 0, 0), ["Sala"] = "Sala 4" },

@@ -46,6 +46,7 @@ namespace dalrabex.Tests
                 { ""DATA"": ""2026-09-08T00:00:00"" },
                 { ""DATA"": ""2026-09-09T00:00:00"", ""E1"": ""2026-09-09T09:10:00"", ""S1"": ""2026-09-09T16:00:00"" } ]");
             phone.Seed["users"][1]["Ferias"] = JsonNode.Parse(@"[
+                { ""DATAFERIAS"": ""2025-08-11T00:00:00"", ""TIPOFERIAS"": ""Férias"", ""APROVADOSN"": true },
                 { ""DATAFERIAS"": ""2026-08-03T00:00:00"", ""TIPOFERIAS"": ""Férias"", ""APROVADOSN"": true },
                 { ""DATAFERIAS"": ""2026-08-04T00:00:00"", ""TIPOFERIAS"": ""Férias"", ""APROVADOSN"": true },
                 { ""DATAFERIAS"": ""2026-12-24T00:00:00"", ""TIPOFERIAS"": ""Férias"", ""APROVADOSN"": false } ]");
@@ -76,13 +77,13 @@ namespace dalrabex.Tests
         }
 
         [Fact]
-        public void AStaffCardListsTheHolidaysByMonth()
+        public void AStaffCardListsTheHolidaysByMonthAndYear()
         {
             using var phone = StaffOnTheCard();
             var screen = phone.Run("tap Ferias");
-            var december = screen.IndexOf("DECEMBER");
-            var august = screen.IndexOf("AUGUST");
-            Assert.True(december >= 0 && december < august, screen);
+            var december = screen.IndexOf("DECEMBER 2026");
+            var august = screen.IndexOf("AUGUST 2026");
+            Assert.True(december >= 0 && december < august && august < screen.IndexOf("AUGUST 2025"), screen);
         }
 
         [Fact]

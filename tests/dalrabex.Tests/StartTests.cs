@@ -15,5 +15,16 @@ namespace dalrabex.Tests
 
             Assert.Contains("[tab] Definições *", phone.Run("tap Definições"));
         }
+
+        [Fact]
+        public void APageOpenedByItsRouteIsForTheCardInUse()
+        {
+            using var phone = new Phone();
+            phone.Start();
+            phone.AddAccount();
+            phone.Run("tap Definições", "tap Adicionar conta");
+            phone.AddAccount("rui@example.org", "outra");
+            Assert.StartsWith("== Comportamento\nRui Costa", phone.Open("ComportamentoPage"));
+        }
     }
 }

@@ -26,6 +26,7 @@ namespace dalrabex.Helpers
                     Id = utilizador.IDAlunoSige,
                     Processo = utilizador.Processo.ToString(),
                     Nome = utilizador.Nome,
+                    Turma = utilizador.Turma,
                     PerfilID = item.PerfilID,
                     TipoUtilizador = item.Cargo,
                     Validade = item.PerfilID == TipoUtilizador.Aluno && item.DataDeValidade != DateTime.MinValue ?  item.DataDeValidade.Year.ToString() : "",

@@ -11,6 +11,7 @@ namespace dalrabex.ViewModels
 {
     // A subject's assessment by term: its domains, grade and synthesis, from what the grades page cached.
     [QueryProperty(nameof(ItemId), nameof(ItemId))]
+    [QueryProperty(nameof(Semestres), nameof(Semestres))]
     [QueryProperty(nameof(AvaliacaoID), nameof(AvaliacaoID))]
     public class AvaliacaoDetailsViewModel : BaseViewModel
     {
@@ -29,13 +30,16 @@ namespace dalrabex.ViewModels
             set { disciplina = value; RaisePropertyChanged(() => Disciplina); }
         }
 
+        // A year of two terms is in semesters, as the grade table shows it; set before AvaliacaoID.
+        public bool Semestres { get; set; }
+
         public string AvaliacaoID
         {
             set
             {
                 var avaliacoes = CacheStoreSintesesDisciplina.GetItemAsync(value).Result.Items.OrderBy(a => a.Periodo).ToList();
                 Disciplina = avaliacoes.FirstOrDefault()?.Disciplina;
-                AvaliacaoDetails.ReplaceRange(avaliacoes.Select(a => new GroupedItemModel<AvaliacaoDetails>($"{a.Periodo}º Período", Linhas(a))));
+                AvaliacaoDetails.ReplaceRange(avaliacoes.Select(a => new GroupedItemModel<AvaliacaoDetails>($"{a.Periodo}º {(Semestres ? "Semestre" : "Período")}", Linhas(a))));
             }
         }
 

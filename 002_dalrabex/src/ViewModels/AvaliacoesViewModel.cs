@@ -201,7 +201,7 @@ namespace dalrabex.ViewModels
             // is set.
             await CacheStoreSintesesDisciplina.AddItemAsync(cache);
 
-            await Shell.Current.GoToAsync($"AvaliacaoDetailsPage?ItemId={Selected.Id}&AvaliacaoID={cache.GUID}");
+            await Shell.Current.GoToAsync($"AvaliacaoDetailsPage?ItemId={Selected.Id}&Semestres={Periodos.Count == 2}&AvaliacaoID={cache.GUID}");
 
             IsBusy = false;
 

@@ -27,6 +27,8 @@ namespace dalrabex.ViewModels
         /// </summary>
         const int IntervaldoEmSegundos = 60;
         bool RunTimmer;
+        // The timers started: only the last one refreshes.
+        int timmers;
 
         public Command LoadItemsCommand { get; }
         public Command QrCodeReaderCommand { get; }
@@ -71,15 +73,17 @@ namespace dalrabex.ViewModels
                 return;
 
             RunTimmer = true;
+            var timmer = ++timmers;
             Device.StartTimer(TimeSpan.FromSeconds(IntervaldoEmSegundos), () =>
             {
-                // StopTimmerToRefresh only clears the flag. The timer ends at its next tick, when
-                // this returns false, and that tick skips the refresh.
-                if (RunTimmer)
+                // A timer stopped, or followed by a newer one, ends at its next tick, when this
+                // returns false, and that tick skips the refresh.
+                var run = RunTimmer && timmer == timmers;
+                if (run)
                     Device.BeginInvokeOnMainThread(async () =>
                     await ExecuteLoadItemsCommand());
 
-                return RunTimmer;
+                return run;
             });
         }
 

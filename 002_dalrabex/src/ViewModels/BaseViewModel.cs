@@ -36,7 +36,11 @@ namespace dalrabex.ViewModels
             CacheStoreSintesesGlobais = DependencyService.Get<CacheDataStore<IEnumerableCacheWrapper<AvaliacaoGlobal>>>();
             CacheStoreSintesesDisciplina = DependencyService.Get<CacheDataStore<IEnumerableCacheWrapper<AvaliacaoServer>>>();
             GobackCommand = new Command(async () => await ExecuteGobackCommand());
+            selected = CardInUse;
         }
+
+        // The card the "Cartão" tab shows: a page opened without an ItemId is for it.
+        public static Card CardInUse { get; set; }
 
         string title = string.Empty;
         public virtual string Title

@@ -32,7 +32,7 @@ namespace dalrabex.ViewModels
         }
 
         /// <summary>
-        /// Rebuilds the holiday list grouped by month name. The groups stay in descending date
+        /// Rebuilds the holiday list grouped by month and year. The groups stay in descending date
         /// order because GroupBy keeps the order in which keys first appear.
         /// </summary>
         async Task ExecuteLoadItemsCommand()
@@ -58,10 +58,9 @@ namespace dalrabex.ViewModels
                 }
 
 
-                // The key is only the month name, so the same month in different years falls into
-                // one group. For example, March 2023 and March 2024 holidays appear together under
-                // "March", in the order of the first one met.
-                var result = helper.OrderByDescending(x => x.Dia).GroupBy(w => CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(w.Dia.Month))
+                // The key is the month name and the year, so March 2023 and March 2024 holidays
+                // fall into two groups.
+                var result = helper.OrderByDescending(x => x.Dia).GroupBy(w => $"{CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(w.Dia.Month)} {w.Dia.Year}")
                 .Select(g => new GroupedItemModel<ItemFerias>(g.Key, g));
                 ConsultarFerias.AddRange(result,  System.Collections.Specialized.NotifyCollectionChangedAction.Add);
 

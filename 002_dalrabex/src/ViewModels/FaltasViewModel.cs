@@ -58,8 +58,12 @@ namespace dalrabex.ViewModels
             set { haveFaltasJustificar = value; RaisePropertyChanged(() => HaveFaltasJustificar); }
         }
 
+        // The RefreshViews bound to IsLoading run this again as it turns true: only the first runs.
         async Task ExecuteLoadItemsCommand()
         {
+            if (IsBusy)
+                return;
+            IsBusy = true;
             IsLoading = true;
             try
             {
@@ -75,6 +79,7 @@ namespace dalrabex.ViewModels
             }
             finally
             {
+                IsBusy = false;
                 IsLoading = false;
             }
         }

@@ -34,8 +34,10 @@ namespace dalrabex.ViewModels
             AddItemCommand = new Command(async () => await Shell.Current.GoToAsync(nameof(SelectAcountTypePage)));
             PropertyChanged += (s, e) =>
             {
-                if (e.PropertyName == nameof(Selected))
-                    Menu.ReplaceRange(Selected == null ? new List<ItemCard>() : DependencyService.Get<IPerfilService>().GetMenus(Selected.PerfilID));
+                if (e.PropertyName != nameof(Selected))
+                    return;
+                CardInUse = Selected;
+                Menu.ReplaceRange(Selected == null ? new List<ItemCard>() : DependencyService.Get<IPerfilService>().GetMenus(Selected.PerfilID));
             };
         }
 

@@ -97,10 +97,9 @@ namespace dalrabex.ViewModels
                     {
                         List<Card> cards = CardHelper.GetCards(responseUnicard.Value);
 
-                        // The stored cards are replaced only when the user lookup succeeds.
-                        // Otherwise the old ones are kept.
-                        secureDataStore.RemoveCredential();
-                        secureDataStore.SetCredentials(cards);
+                        // That user's stored cards are replaced only when the user lookup succeeds,
+                        // still first; the other users' accounts are kept.
+                        await secureDataStore.SetCredentials(cards.Concat(savedCards.Where(c => c.Id != userId)).ToList());
                     }
 
                 }

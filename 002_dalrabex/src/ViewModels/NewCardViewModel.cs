@@ -75,6 +75,8 @@ namespace dalrabex.ViewModels
                 var cards = CardHelper.GetCards(response.Value);
                 cards.ForEach(c => c.URLSige = Escola.uriUnicard);
                 await SecureDataStore.AddCredentials(cards);
+                // The tab the login was pushed on goes back to its root.
+                await Shell.Current.Navigation.PopToRootAsync(false);
                 await Shell.Current.GoToAsync($"//HomePage?ItemId={cards.First().UID}");
             }
             catch (HttpRequestExceptionEx ex)

@@ -14,7 +14,8 @@ namespace dalrabex.ViewModels
     public class RefeicoesCompraDinheiroViewModel : RefeicoesViewModel
     {
         List<ItemRefeicao> refeitorios;
-        readonly Dictionary<int, int> adicionados = new Dictionary<int, int>();
+        // The meals chosen, by Id, in any canteen or week.
+        readonly Dictionary<int, MarcacaoRefeicaoHelper> adicionados = new Dictionary<int, MarcacaoRefeicaoHelper>();
 
         public Command OpenEmentaCommand { get; }
         public Command MarkPayCommand { get; }
@@ -69,8 +70,8 @@ namespace dalrabex.ViewModels
             if (refeicao.IsExpired || refeicao.Adicionados + quantos < 0)
                 return;
             refeicao.Adicionados += quantos;
-            adicionados[refeicao.Id] = refeicao.Adicionados;
-            TotalSelected = $"{Todas.Sum(r => r.Adicionados * r.Preco):N2} {Selected.Moeda}";
+            adicionados[refeicao.Id] = refeicao;
+            TotalSelected = $"{adicionados.Values.Sum(r => r.Adicionados * r.Preco):N2} {Selected.Moeda}";
         }
 
         protected override async Task ExecuteLoadItemsCommand()
@@ -83,14 +84,14 @@ namespace dalrabex.ViewModels
             await base.ExecuteLoadItemsCommand();
             Title = "Comprar refeições";
             foreach (var refeicao in Todas)
-                refeicao.Adicionados = adicionados.TryGetValue(refeicao.Id, out var n) ? n : 0;
-            TotalSelected = $"{Todas.Sum(r => r.Adicionados * r.Preco):N2} {Selected.Moeda}";
+                refeicao.Adicionados = adicionados.TryGetValue(refeicao.Id, out var escolhida) ? escolhida.Adicionados : 0;
+            TotalSelected = $"{adicionados.Values.Sum(r => r.Adicionados * r.Preco):N2} {Selected.Moeda}";
         }
 
         // The order goes to its payment page.
         async Task ExecuteMarkPayCommand()
         {
-            var escolhidas = Todas.Where(r => r.Adicionados > 0).ToList();
+            var escolhidas = adicionados.Values.Where(r => r.Adicionados > 0).ToList();
             if (!escolhidas.Any())
             {
                 await DialogService.ShowAlertAsync(Strings.StrAlerta, "Escolha as refeições a comprar", Strings.StrClose);

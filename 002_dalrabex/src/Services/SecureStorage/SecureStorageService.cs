@@ -30,10 +30,5 @@ namespace dalrabex.Services.SecureStorage
             stored.AddRange(cards);
             await SetCredentials(stored);
         }
-
-        public void RemoveCredential()
-        {
-            Xamarin.Essentials.SecureStorage.Remove(CredentialsKey);
-        }
     }
 }
