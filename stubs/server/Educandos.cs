@@ -120,8 +120,10 @@ namespace StandInServer
             app.MapGet("/magic/Sumarios/GetSumarios", (int utilizadorID) =>
             {
                 var user = Accounts.Student(data, utilizadorID);
+                if (user == null)
+                    return Results.NotFound();
                 lock (data)
-                    return Results.Json(new JsonArray((user?["Sumarios"]?.AsArray() ?? new JsonArray())
+                    return Results.Json(new JsonArray((user["Sumarios"]?.AsArray() ?? new JsonArray())
                         .OrderByDescending(s => DateTime.ParseExact((string)s["Data"], "dd-MM-yyyy", CultureInfo.InvariantCulture))
                         .ThenByDescending(s => (string)s["Hora"]).Select(s => s.DeepClone()).ToArray()));
             });

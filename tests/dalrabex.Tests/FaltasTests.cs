@@ -71,14 +71,6 @@ namespace dalrabex.Tests
         }
 
         [Fact]
-        public void TheAbsencesAskTheServerOnce()
-        {
-            using var phone = StudentWithAbsences();
-            phone.Store.List("users")[0]["Utilizador"]["IDAlunoSige"] = 999;
-            Assert.Single(phone.Open("FaltasPage").Split('\n'), l => l.StartsWith("[alert]"));
-        }
-
-        [Fact]
         public void TheBehaviourRecordsList()
         {
             using var phone = StudentWithAbsences();

@@ -26,5 +26,19 @@ namespace dalrabex.Tests
             phone.AddAccount("rui@example.org", "outra");
             Assert.StartsWith("== Comportamento\nRui Costa", phone.Open("ComportamentoPage"));
         }
+
+        // A page whose list refreshes as it loads asks the server once: a failure is told once.
+        [Theory]
+        [InlineData("FaltasPage")]
+        [InlineData("AgendaPage")]
+        [InlineData("RefeicoesPage")]
+        public void APageAsksTheServerOnce(string route)
+        {
+            using var phone = new Phone();
+            phone.Start();
+            phone.AddAccount();
+            phone.Store.List("users")[0]["Utilizador"]["IDAlunoSige"] = 999;
+            Assert.Single(phone.Open(route).Split('\n'), l => l.StartsWith("[alert]"));
+        }
     }
 }

@@ -36,8 +36,12 @@ namespace dalrabex.ViewModels
         // The entries this page lists: all of them.
         protected virtual IEnumerable<Adenda> Entradas(IEnumerable<Adenda> agenda) => agenda;
 
+        // The RefreshView bound to IsLoading runs this again as it turns true: only the first runs.
         async Task ExecuteLoadItemsCommand()
         {
+            if (IsBusy)
+                return;
+            IsBusy = true;
             IsLoading = true;
             try
             {
@@ -51,6 +55,7 @@ namespace dalrabex.ViewModels
             }
             finally
             {
+                IsBusy = false;
                 IsLoading = false;
             }
         }

@@ -56,8 +56,12 @@ namespace dalrabex.ViewModels
 
         protected virtual ItemRefeicao Refeitorio => null;
 
+        // The RefreshView bound to IsLoading runs this again as it turns true: only the first runs.
         protected virtual async Task ExecuteLoadItemsCommand()
         {
+            if (IsBusy)
+                return;
+            IsBusy = true;
             IsLoading = true;
             try
             {
@@ -73,6 +77,7 @@ namespace dalrabex.ViewModels
             }
             finally
             {
+                IsBusy = false;
                 IsLoading = false;
             }
         }
@@ -87,12 +92,12 @@ namespace dalrabex.ViewModels
                 var response = await DependencyService.Get<RefeicoesService>().MarcarAsync(Selected, refeicao);
                 if (!response.Ok)
                     await DialogService.ShowAlertAsync(Strings.StrAlerta, response.Message, Strings.StrClose);
-                await ExecuteLoadItemsCommand();
             }
             finally
             {
                 IsBusy = false;
             }
+            await ExecuteLoadItemsCommand();
         }
 
         public void OnAppearing()
