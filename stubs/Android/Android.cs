@@ -210,6 +210,19 @@ namespace Android.Content
         public virtual Res.Resources Resources { get; } = new Res.Resources();
         public PM.PackageManager PackageManager { get; } = new PM.PackageManager();
 
+        // The app's own folder: DALRABEX_DATA, else a folder under the user's local data.
+        public static string FilesDir
+        {
+            get
+            {
+                var dir = Environment.GetEnvironmentVariable("DALRABEX_DATA");
+                if (string.IsNullOrEmpty(dir))
+                    dir = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "dalrabex");
+                System.IO.Directory.CreateDirectory(dir);
+                return dir;
+            }
+        }
+
         // The other app opens; the host prints which.
         public void StartActivity(Intent intent) => Xamarin.Forms.Platform.Android.AndroidHost.Current.Log("[app] " + intent.Package);
 

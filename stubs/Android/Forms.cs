@@ -193,11 +193,10 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 
-    // The app's own files (the images' cache): a folder "store" under DALRABEX_DATA, else under the user's local data.
+    // The app's own files (the images' cache): a folder "store" in the app's folder.
     class AppStore : IIsolatedStorageFile
     {
-        readonly string _root = Path.Combine(Environment.GetEnvironmentVariable("DALRABEX_DATA") is string data && data.Length > 0 ? data
-            : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "dalrabex"), "store");
+        readonly string _root = Path.Combine(Context.FilesDir, "store");
 
         string Full(string path) => Path.Combine(_root, path);
 

@@ -54,18 +54,8 @@ namespace Xamarin.Essentials
 
     public static class FileSystem
     {
-        // The app's data folder: DALRABEX_DATA, else a folder under the user's local data.
-        public static string AppDataDirectory
-        {
-            get
-            {
-                var dir = Environment.GetEnvironmentVariable("DALRABEX_DATA");
-                if (string.IsNullOrEmpty(dir))
-                    dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "dalrabex");
-                Directory.CreateDirectory(dir);
-                return dir;
-            }
-        }
+        // The app's data folder, as Android gives it.
+        public static string AppDataDirectory => Android.Content.Context.FilesDir;
     }
 
     static class Store
