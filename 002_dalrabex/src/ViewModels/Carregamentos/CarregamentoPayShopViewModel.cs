@@ -18,7 +18,7 @@ namespace dalrabex.ViewModels.Carregamentos
 {
     // The card's Payshop reference: the amount is chosen at the agent.
     [QueryProperty(nameof(ItemId), nameof(ItemId))]
-    public class CarregamentoPayShopViewModel : BaseViewModel
+    public class CarregamentoPayShopViewModel : ReferenciaViewModel
     {
         public Command<string> ClickCommand { get; }
 
@@ -30,55 +30,6 @@ namespace dalrabex.ViewModels.Carregamentos
         }
 
         protected virtual TiposCarregamentosMultibanco Tipo => TiposCarregamentosMultibanco.PayShop;
-
-        string textoInformativo1;
-        public string TextoInformativo1
-        {
-            get => textoInformativo1;
-            set { textoInformativo1 = value; RaisePropertyChanged(() => TextoInformativo1); }
-        }
-
-        string textoInformativo2;
-        public string TextoInformativo2
-        {
-            get => textoInformativo2;
-            set { textoInformativo2 = value; RaisePropertyChanged(() => TextoInformativo2); }
-        }
-
-        string textoInformativo3;
-        public string TextoInformativo3
-        {
-            get => textoInformativo3;
-            set { textoInformativo3 = value; RaisePropertyChanged(() => TextoInformativo3); }
-        }
-
-        string entidade;
-        public string Entidade
-        {
-            get => entidade;
-            set { entidade = value; RaisePropertyChanged(() => Entidade); }
-        }
-
-        string referencia;
-        public string Referencia
-        {
-            get => referencia;
-            set { referencia = value; RaisePropertyChanged(() => Referencia); }
-        }
-
-        bool showCalcularTaxa;
-        public bool ShowCalcularTaxa
-        {
-            get => showCalcularTaxa;
-            set { showCalcularTaxa = value; RaisePropertyChanged(() => ShowCalcularTaxa); }
-        }
-
-        string comissao;
-        public string Comissao
-        {
-            get => comissao;
-            set { comissao = value; RaisePropertyChanged(() => Comissao); }
-        }
 
         public async void OnAppearing()
         {

@@ -23,7 +23,7 @@ namespace dalrabex.ViewModels.Carregamentos
     [QueryProperty(nameof(MontanteShow), nameof(MontanteShow))]
     [QueryProperty(nameof(Montante), nameof(Montante))]
     [QueryProperty(nameof(Comissao), nameof(Comissao))]
-    public class CarregamentoReferenciaStep2ViewModel : BaseViewModel
+    public class CarregamentoReferenciaStep2ViewModel : ReferenciaViewModel
     {
         public CarregamentoReferenciaStep2ViewModel()
         {
@@ -34,60 +34,11 @@ namespace dalrabex.ViewModels.Carregamentos
 
         public string Montante { set => MontanteShow = $"{value} €"; }
 
-        string textoInformativo1;
-        public string TextoInformativo1
-        {
-            get => textoInformativo1;
-            set { textoInformativo1 = value; RaisePropertyChanged(() => TextoInformativo1); }
-        }
-
-        string textoInformativo2;
-        public string TextoInformativo2
-        {
-            get => textoInformativo2;
-            set { textoInformativo2 = value; RaisePropertyChanged(() => TextoInformativo2); }
-        }
-
-        string textoInformativo3;
-        public string TextoInformativo3
-        {
-            get => textoInformativo3;
-            set { textoInformativo3 = value; RaisePropertyChanged(() => TextoInformativo3); }
-        }
-
-        string entidade;
-        public string Entidade
-        {
-            get => entidade;
-            set { entidade = value; RaisePropertyChanged(() => Entidade); }
-        }
-
-        string referencia;
-        public string Referencia
-        {
-            get => referencia;
-            set { referencia = value; RaisePropertyChanged(() => Referencia); }
-        }
-
         string montanteShow;
         public string MontanteShow
         {
             get => montanteShow;
             set { montanteShow = value; RaisePropertyChanged(() => MontanteShow); }
-        }
-
-        bool showCalcularTaxa;
-        public bool ShowCalcularTaxa
-        {
-            get => showCalcularTaxa;
-            set { showCalcularTaxa = value; RaisePropertyChanged(() => ShowCalcularTaxa); }
-        }
-
-        string comissao;
-        public string Comissao
-        {
-            get => comissao;
-            set { comissao = value; RaisePropertyChanged(() => Comissao); }
         }
 
         public void OnAppearing()
