@@ -32,6 +32,7 @@ namespace dalrabex.Tests
         [InlineData("FaltasPage")]
         [InlineData("AgendaPage")]
         [InlineData("RefeicoesPage")]
+        [InlineData("SumariosPage")]
         public void APageAsksTheServerOnce(string route)
         {
             using var phone = new Phone();

@@ -36,13 +36,10 @@ namespace dalrabex.ViewModels
         // The entries this page lists: all of them.
         protected virtual IEnumerable<Adenda> Entradas(IEnumerable<Adenda> agenda) => agenda;
 
-        // The RefreshView bound to IsLoading runs this again as it turns true: only the first runs.
         async Task ExecuteLoadItemsCommand()
         {
-            if (IsBusy)
+            if (!StartLoading())
                 return;
-            IsBusy = true;
-            IsLoading = true;
             try
             {
                 var agenda = await DependencyService.Get<AgendaService>().GetAgendaAsync(Selected);
@@ -55,8 +52,7 @@ namespace dalrabex.ViewModels
             }
             finally
             {
-                IsBusy = false;
-                IsLoading = false;
+                EndLoading();
             }
         }
 

@@ -63,6 +63,24 @@ namespace dalrabex.ViewModels
             set { isLoading = value; RaisePropertyChanged(() => IsLoading); }
         }
 
+        // A page's load runs once at a time: the RefreshView bound to IsLoading runs its command again as IsLoading
+        // turns true, and then StartLoading is false.
+        bool loading;
+        protected bool StartLoading()
+        {
+            if (loading)
+                return false;
+            loading = true;
+            IsLoading = true;
+            return true;
+        }
+
+        protected void EndLoading()
+        {
+            loading = false;
+            IsLoading = false;
+        }
+
         bool isOffLine;
         public bool IsOffLine
         {

@@ -51,7 +51,8 @@ namespace dalrabex.ViewModels
 
         async Task ExecuteLoadItemsCommand()
         {
-            IsLoading = true;
+            if (!StartLoading())
+                return;
             try
             {
                 Horario.ReplaceRange(await DependencyService.Get<HorarioService>().GetHorarioAsync(Selected, SelecetedDate));
@@ -62,7 +63,7 @@ namespace dalrabex.ViewModels
             }
             finally
             {
-                IsLoading = false;
+                EndLoading();
             }
         }
 

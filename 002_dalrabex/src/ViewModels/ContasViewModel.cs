@@ -29,7 +29,8 @@ namespace dalrabex.ViewModels
 
         async Task ExecuteLoadItemsCommand()
         {
-            IsLoading = true;
+            if (!StartLoading())
+                return;
             _cards.Clear();
             var saldos = new List<SaldoMio>();
             foreach (var card in await SecureDataStore.GetCredentials())
@@ -48,7 +49,7 @@ namespace dalrabex.ViewModels
                 saldos.Add(saldo);
             }
             Items.ReplaceRange(saldos);
-            IsLoading = false;
+            EndLoading();
         }
 
         async Task OnItemSelected(SaldoMio item)

@@ -58,13 +58,10 @@ namespace dalrabex.ViewModels
             set { haveFaltasJustificar = value; RaisePropertyChanged(() => HaveFaltasJustificar); }
         }
 
-        // The RefreshViews bound to IsLoading run this again as it turns true: only the first runs.
         async Task ExecuteLoadItemsCommand()
         {
-            if (IsBusy)
+            if (!StartLoading())
                 return;
-            IsBusy = true;
-            IsLoading = true;
             try
             {
                 var faltas = await DependencyService.Get<FaltasService>().GetFaltasAsync(Selected);
@@ -79,8 +76,7 @@ namespace dalrabex.ViewModels
             }
             finally
             {
-                IsBusy = false;
-                IsLoading = false;
+                EndLoading();
             }
         }
 

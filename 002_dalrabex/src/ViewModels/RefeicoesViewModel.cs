@@ -56,13 +56,10 @@ namespace dalrabex.ViewModels
 
         protected virtual ItemRefeicao Refeitorio => null;
 
-        // The RefreshView bound to IsLoading runs this again as it turns true: only the first runs.
         protected virtual async Task ExecuteLoadItemsCommand()
         {
-            if (IsBusy)
+            if (!StartLoading())
                 return;
-            IsBusy = true;
-            IsLoading = true;
             try
             {
                 var saldo = await DependencyService.Get<SaldoService>().GetSaldoAsync(Selected);
@@ -77,8 +74,7 @@ namespace dalrabex.ViewModels
             }
             finally
             {
-                IsBusy = false;
-                IsLoading = false;
+                EndLoading();
             }
         }
 
@@ -92,12 +88,12 @@ namespace dalrabex.ViewModels
                 var response = await DependencyService.Get<RefeicoesService>().MarcarAsync(Selected, refeicao);
                 if (!response.Ok)
                     await DialogService.ShowAlertAsync(Strings.StrAlerta, response.Message, Strings.StrClose);
+                await ExecuteLoadItemsCommand();
             }
             finally
             {
                 IsBusy = false;
             }
-            await ExecuteLoadItemsCommand();
         }
 
         public void OnAppearing()

@@ -23,7 +23,8 @@ namespace dalrabex.ViewModels
 
         async Task ExecuteLoadItemsCommand()
         {
-            IsLoading = true;
+            if (!StartLoading())
+                return;
             try
             {
                 Sumarios.ReplaceRange(await DependencyService.Get<SumariosService>().GetSumariosAsync(Selected));
@@ -34,7 +35,7 @@ namespace dalrabex.ViewModels
             }
             finally
             {
-                IsLoading = false;
+                EndLoading();
             }
         }
 
