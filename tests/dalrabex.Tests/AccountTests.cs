@@ -1,5 +1,10 @@
+using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Text.Json.Nodes;
+using System.Threading.Tasks;
 using dalrabex.Services.SecureStorage;
 using Xunit;
 
@@ -58,6 +63,29 @@ namespace dalrabex.Tests
 
             phone.StartServer();
             Assert.StartsWith("== Adicionar conta", phone.Run("tap Voltar a tentar"));
+        }
+
+        [Fact]
+        public void AnAddressThatAnswersAWebPageIsToldAtTheStart()
+        {
+            using var phone = new Phone();
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            var port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            using var portal = new HttpListener { Prefixes = { $"http://127.0.0.1:{port}/" } };
+            portal.Start();
+            _ = Task.Run(async () =>
+            {
+                while (true)
+                {
+                    var context = await portal.GetContextAsync();
+                    await context.Response.OutputStream.WriteAsync(Encoding.UTF8.GetBytes("<html>Wi-Fi</html>"));
+                    context.Response.Close();
+                }
+            });
+            Environment.SetEnvironmentVariable("DALRABEX_IDENTITY_ENDPOINT", $"http://127.0.0.1:{port}/identity");
+            Assert.Contains("[alert] Alerta", phone.Start(server: false));
         }
 
         [Fact]

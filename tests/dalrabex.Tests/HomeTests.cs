@@ -27,7 +27,7 @@ namespace dalrabex.Tests
         static Phone StudentOnTheCard()
         {
             var phone = new Phone();
-            phone.Seed["postos"] = new JsonArray(new JsonObject { ["Chave"] = "POSTO-BIBLIOTECA", ["Nome"] = "Biblioteca" });
+            phone.Seed["postos"] = new JsonArray(new JsonObject { ["Chave"] = "BIBLIOTECA&MEDIATECA", ["Nome"] = "Biblioteca" });
             phone.Start();
             phone.AddAccount();
             return phone;
@@ -72,8 +72,9 @@ namespace dalrabex.Tests
             phone.Run("tap Cartão", "tap Ler código do posto");
             Assert.Contains("[alert] Alerta: Código QR inválido", phone.Run("scan " + Path.GetTempFileName()));
 
-            phone.Run("answer Fechar", "scan " + QrPicture("POSTO-BIBLIOTECA"));
+            phone.Run("answer Fechar", "scan " + QrPicture("BIBLIOTECA&MEDIATECA"));
             var sessao = Assert.Single(phone.Store.List("sessoes"));
+            Assert.Equal("BIBLIOTECA&MEDIATECA", (string)sessao["Posto"]);
             Assert.Equal(101, (int)sessao["UtilizadorID"]);
         }
 

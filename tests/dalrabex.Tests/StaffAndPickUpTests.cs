@@ -91,6 +91,7 @@ namespace dalrabex.Tests
         {
             using var phone = StaffOnTheCard(wsPassword: "outra");
             Assert.DoesNotContain("Entrada", phone.Run("tap Picagens"));
+            Assert.Contains("[alert] Alerta", phone.Run("answer Fechar", "back", "tap Ferias"));
         }
     }
 }

@@ -33,6 +33,7 @@ namespace dalrabex.Tests
         [InlineData("AgendaPage")]
         [InlineData("RefeicoesPage")]
         [InlineData("SumariosPage")]
+        [InlineData("AvaliacoesPage")]
         public void APageAsksTheServerOnce(string route)
         {
             using var phone = new Phone();

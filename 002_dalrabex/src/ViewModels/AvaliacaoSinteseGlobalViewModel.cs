@@ -68,7 +68,7 @@ namespace dalrabex.ViewModels
         /// <summary>
         /// uid is the GUID under which AvaliacoesViewModel stored the global assessments just
         /// before navigating here. This is async void, so callers cannot await it, and any failure
-        /// leaves the list empty.
+        /// leaves the list empty and is shown.
         /// </summary>
         public async void LoadItemAvaliacoesGlobais(string uid)
         {
@@ -90,6 +90,7 @@ namespace dalrabex.ViewModels
             }
             catch (Exception ex)
             {
+                await DialogService.ShowAlertAsync(Strings.StrAlerta, ex.Message, Strings.StrClose);
             }
         }
         public void OnAppearing()

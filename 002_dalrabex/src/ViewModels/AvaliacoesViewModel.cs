@@ -154,7 +154,7 @@ namespace dalrabex.ViewModels
             
             catch (Exception ex)
             {
-             
+                await DialogService.ShowAlertAsync(Strings.StrAlerta, ex.Message, Strings.StrClose);
             }
             finally
             {
@@ -167,10 +167,10 @@ namespace dalrabex.ViewModels
             if (IsBusy)
                 return;
 
+            if (a == null) return;
+
             IsBusy = true;
 
-
-            if (a == null) return;
 
 
             // Uses the av from the last load, so a tap before loading finishes has no data to

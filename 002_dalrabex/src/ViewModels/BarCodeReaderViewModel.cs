@@ -71,7 +71,7 @@ namespace dalrabex.ViewModels
                     // IDAlunoSige to start a session at that station.
                     var url = UriHelper.CombineUri(
                         Selected.URLSige,
-                       $"/magic/Sistema/IniciarSessao?ChavePosto={result.Text}&UtilizadorID={Selected.IDAlunoSige}"
+                       $"/magic/Sistema/IniciarSessao?ChavePosto={Uri.EscapeDataString(result.Text)}&UtilizadorID={Selected.IDAlunoSige}"
                         );
 
                     try

@@ -61,8 +61,9 @@ namespace dalrabex.ViewModels
             catch (Exception ex)
             {
 
-                // Any failure, including a null response, leaves the list as it was and shows no
+                // Any failure, including a null response, leaves the list as it was and shows the
                 // error.
+                await DialogService.ShowAlertAsync(Strings.StrAlerta, ex.Message, Strings.StrClose);
                 return;
 
             }

@@ -77,7 +77,8 @@ namespace dalrabex.ViewModels
             catch (Exception ex)
             {
 
-                // The error is swallowed. The busy flag is still reset in finally.
+                // The error is shown. The busy flag is still reset in finally.
+                await DialogService.ShowAlertAsync(Strings.StrAlerta, ex.Message, Strings.StrClose);
                 return;
 
             }

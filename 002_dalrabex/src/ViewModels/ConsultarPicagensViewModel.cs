@@ -44,9 +44,8 @@ namespace dalrabex.ViewModels
             {
                 var childrens = await RestClient.GetWSAsync<Picagem>($"{GlobalSetting.Instance.BaseIdonicEndpoint}/cartao_ims/CartaoIMS_WS.asmx/Listagem_Picagens_Pessoas_username?username={Selected.UserName}", "<ws-user>", "<ws-password>");
 
-                // Days with no entry are dropped even if they have an exit. S1 or S2 on such a day
-                // never appears.
-                var test = childrens.Dias.Where(x => x.E1 != null || x.E2 != null);
+                // Days with neither an entry nor an exit are dropped.
+                var test = childrens.Dias.Where(x => x.E1 != null || x.E2 != null || x.S1 != null || x.S2 != null);
 
 
                 foreach (var item in test)
@@ -134,7 +133,8 @@ namespace dalrabex.ViewModels
             catch (Exception ex)
             {
 
-                // If the request fails or parsing fails, nothing is added and no message is shown.
+                // If the request fails or parsing fails, nothing is added and the error is shown.
+                await DialogService.ShowAlertAsync(Strings.StrAlerta, ex.Message, Strings.StrClose);
                 return;
 
             }

@@ -126,6 +126,7 @@ namespace dalrabex.ViewModels
             }
             catch (Exception ex)
             {
+                await DialogService.ShowAlertAsync(Strings.StrAlerta, ex.Message, Strings.StrClose);
             }
             finally
             {

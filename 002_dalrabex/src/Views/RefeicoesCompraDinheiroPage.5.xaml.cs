@@ -75,6 +75,7 @@ namespace dalrabex.Views
                 indisponivelLabel.SetBinding(Label.TextProperty, nameof(MarcacaoRefeicaoHelper.EstadoMarcacao));
 
                 var adicionadosTap = new TapGestureRecognizer();
+                adicionadosTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("ADDMarkCommand", source: CreateViewModelSource()));
                 // Binding "." passes the whole row item as the command parameter, so the handler
                 // receives the meal itself rather than one of its properties.
                 adicionadosTap.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");

@@ -26,7 +26,7 @@ namespace dalrabex.Views
             var mainGrid = new Grid();
             mainGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(60) });
             mainGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
-            mainGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+            mainGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
 
             var header = new PageHeaderCardCloseBaseTemplate();
             Grid.SetRow(header, 0);

@@ -55,7 +55,7 @@ namespace dalrabex.Views
 
             var rootGrid = new Grid();
             rootGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(60) });
-            rootGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+            rootGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
 
             var header = new PageHeaderBaseTemplate();
             Grid.SetRow(header, 0);

@@ -9,11 +9,6 @@ namespace dalrabex.Views.Professor;
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class MarcarFaltaPage : BaseView
 {
-    public MarcarFaltaPage()
-    {
-        InitializeComponent();
-    }
-
     /// <summary>
     /// Builds each card in code; every call of the factory produces a fresh visual tree for one
     /// list item.

@@ -5,9 +5,5 @@ namespace dalrabex.Views.Templates {
         
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Maui.Controls.SourceGen", "1.0.0.0")]
         private Microsoft.Maui.Controls.ContentView RootView;
-        
-        public RefeicaoHibridaItemTemplate() {
-            this.InitializeComponent();
-        }
     }
 }
