@@ -1,31 +1,27 @@
-using dalrabex.Models;
 using dalrabex.ViewModels;
-using Xamarin.Essentials;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace dalrabex.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class NewCardByProcessoPage : BaseView
+    public partial class NewCardPage : BaseView
     {
-        public Item Item { get; set; }
-        NewCardViewModel _viewModel;
+        private NewCardViewModel _viewModel;
 
+        public Models.Item Item { get; set; }
 
-        public NewCardByProcessoPage()
+        public NewCardPage()
         {
             InitializeComponent();
 
-            
-            // One instance serves as both binding context and field, so OnAppearing refreshes what
-            // the XAML binds to.
+            // Same instance as BindingContext, matching the XAML's x:DataType, so OnAppearing
+            // reaches the bound model.
             BindingContext = _viewModel = new NewCardViewModel();
         }
 
         protected override void OnAppearing()
         {
             base.OnAppearing();
+
             _viewModel.OnAppearing();
         }
     }
