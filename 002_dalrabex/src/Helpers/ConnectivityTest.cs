@@ -22,8 +22,7 @@ namespace dalrabex.Helpers
 
         private void Connectivity_ConnectivityChanged(object sender, ConnectivityChangedEventArgs e)
         {
-            // The handler reads the new state and does nothing else with it.
-            var access = e.NetworkAccess;
+            // The handler does nothing with the new state.
         }
       
     }

@@ -79,12 +79,12 @@ namespace dalrabex.ViewModels
                 // Only entries with Medidas or Apreciacao are kept. Groups are ordered by
                 // PeriodoDescricao text, descending, not by Periodo. Inside each group, items keep
                 // the Periodo-descending order.
-                var bb = (await CacheStoreSintesesGlobais.GetItemAsync(uid)).Items.Where(x =>
+                var grupos = (await CacheStoreSintesesGlobais.GetItemAsync(uid)).Items.Where(x =>
                 !string.IsNullOrEmpty(x.Medidas)
                 || !string.IsNullOrEmpty(x.Apreciacao))
                     .OrderByDescending(x => x.Periodo).GroupBy(w => w.PeriodoDescricao).OrderByDescending(d => d.Key).Select(g => new GroupedItemModel<AvaliacaoGlobal>(g.Key, g));
 
-                AvaliacaoGlobal.AddRange(bb);
+                AvaliacaoGlobal.AddRange(grupos);
 
                 await Task.Delay(500);
             }

@@ -175,16 +175,16 @@ namespace dalrabex.ViewModels
 
             // Uses the av from the last load, so a tap before loading finishes has no data to
             // read. Module entries are excluded to match the merged row that was tapped.
-            var aa = av.Evaluations.Where(x => x.Disciplina == a.NomeDisciplina && x.IsModulo == false);
+            var avaliacoesDisciplina = av.Evaluations.Where(x => x.Disciplina == a.NomeDisciplina && x.IsModulo == false);
 
             // The list cannot go through the Shell query string, so it is cached under a fresh
             // GUID, and only that GUID is passed as AvaliacaoID.
-            var cache = new IEnumerableCacheWrapper<AvaliacaoServer>() { GUID = Guid.NewGuid().ToString(), Items = aa };
+            var cache = new IEnumerableCacheWrapper<AvaliacaoServer>() { GUID = Guid.NewGuid().ToString(), Items = avaliacoesDisciplina };
 
-            bool haveParameters = aa.SelectMany(x => x.Parametros).Any();
-            bool haveSintese = aa.Where(x => !string.IsNullOrWhiteSpace(x.Sintese)).Any();
-            bool haveNotaDescricao = aa.Where(x => !string.IsNullOrWhiteSpace(x.NotaDescricao)).Any();
-            bool haveNota = aa.Where(x => !string.IsNullOrWhiteSpace(x.Nota)).Any();
+            bool haveParameters = avaliacoesDisciplina.SelectMany(x => x.Parametros).Any();
+            bool haveSintese = avaliacoesDisciplina.Where(x => !string.IsNullOrWhiteSpace(x.Sintese)).Any();
+            bool haveNotaDescricao = avaliacoesDisciplina.Where(x => !string.IsNullOrWhiteSpace(x.NotaDescricao)).Any();
+            bool haveNota = avaliacoesDisciplina.Where(x => !string.IsNullOrWhiteSpace(x.Nota)).Any();
 
             // When the subject has no parameters, synthesis, grade or grade description, the tap
             // does nothing.
@@ -216,9 +216,7 @@ namespace dalrabex.ViewModels
 
             // All global assessments are passed unfiltered. The target page drops entries without
             // Medidas or Apreciacao.
-            var aa = av.AvaliacoesGlobais;
-
-            var cache = new IEnumerableCacheWrapper<AvaliacaoGlobal>() { GUID = Guid.NewGuid().ToString(), Items = aa };
+            var cache = new IEnumerableCacheWrapper<AvaliacaoGlobal>() { GUID = Guid.NewGuid().ToString(), Items = av.AvaliacoesGlobais };
             await CacheStoreSintesesGlobais.AddItemAsync(cache);
 
             await Shell.Current.GoToAsync($"AvaliacaoSinteseGlobalPage?ItemId={Selected.Id}&AvaliacaoID={cache.GUID}");

@@ -49,7 +49,7 @@ namespace dalrabex.ViewModels
             ScanResultCommand = new Command<Result>(async obj => await ExecuteScanResultAction(obj));
         }
 
-        private async Task ExecuteScanResultAction(Result obj)
+        private async Task ExecuteScanResultAction(Result result)
         {
            
 
@@ -57,12 +57,6 @@ namespace dalrabex.ViewModels
             // before this block finishes, so the command cannot tell when the work is done.
             Device.BeginInvokeOnMainThread(async () =>
             {
-
-                var result = obj;
-             
-                var s = result?.BarcodeFormat.ToString() ?? string.Empty;
-                var s1 = result?.Text ?? string.Empty;
-
                 if (result != null && !string.IsNullOrEmpty(result.Text))
                 {
                     DialogService.ShowActivityIndicator("");

@@ -16,93 +16,84 @@ namespace dalrabex.Views
             /// </summary>
             internal object LoadDataTemplate()
             {
-                // iOS gets 20 units of top padding where Android gets 10; the other three sides
-                // are 10 on both platforms.
-                OnPlatform<Thickness> onp1 = new OnPlatform<Thickness> { iOS = new Thickness(10, 20, 10, 10), Android = new Thickness(10, 10, 10, 10) };
+                Grid grid = new Grid
+                {
+                    // iOS gets 20 units of top padding where Android gets 10; the other three sides
+                    // are 10 on both platforms.
+                    Padding = new OnPlatform<Thickness> { iOS = new Thickness(10, 20, 10, 10), Android = new Thickness(10, 10, 10, 10) }
+                };
 
-                RowDefinition rd1 = new RowDefinition { Height = new GridLength(1, GridUnitType.Star) };
+                grid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
 
                 // Star widths are proportional: 40 + 4 × 15 = 100, so the subject takes 40% of the
                 // row width and each grade 15%, whatever the screen width.
-                ColumnDefinition cd1 = new ColumnDefinition { Width = new GridLength(40, GridUnitType.Star) };
-                ColumnDefinition cd2 = new ColumnDefinition { Width = new GridLength(15, GridUnitType.Star) };
-                ColumnDefinition cd3 = new ColumnDefinition { Width = new GridLength(15, GridUnitType.Star) };
-                ColumnDefinition cd4 = new ColumnDefinition { Width = new GridLength(15, GridUnitType.Star) };
-                ColumnDefinition cd5 = new ColumnDefinition { Width = new GridLength(15, GridUnitType.Star) };
-                Grid grid1 = new Grid
-                {
-                    Padding = onp1
-                };
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(40, GridUnitType.Star) });
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(15, GridUnitType.Star) });
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(15, GridUnitType.Star) });
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(15, GridUnitType.Star) });
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(15, GridUnitType.Star) });
 
-                grid1.RowDefinitions.Add(rd1);
-
-                grid1.ColumnDefinitions.Add(cd1);
-                grid1.ColumnDefinitions.Add(cd2);
-                grid1.ColumnDefinitions.Add(cd3);
-                grid1.ColumnDefinitions.Add(cd4);
-                grid1.ColumnDefinitions.Add(cd5);
-
-                TapGestureRecognizer tap1 = new TapGestureRecognizer()
+                TapGestureRecognizer tap = new TapGestureRecognizer()
                 {
                     NumberOfTapsRequired = 1
                 };
                 // The command comes from the nearest ancestor whose binding context is an
                 // AvaliacoesViewModel, not from the row's own context, which is the assessment
                 // item; with no such ancestor the binding stays unresolved and taps do nothing.
-                tap1.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("ItemTapped", source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(AvaliacoesViewModel))));
+                tap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("ItemTapped", source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(AvaliacoesViewModel))));
                 // Passes the whole row's binding context, so ItemTapped receives the assessment
                 // itself rather than one of its fields.
-                tap1.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("."));
-                grid1.GestureRecognizers.Add(tap1);
+                tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("."));
+                grid.GestureRecognizers.Add(tap);
 
-                Label label2 = new Label();
+                Label nomeDisciplinaLabel = new Label();
                 // Row and column are attached properties read by the parent grid; each label must
                 // set a distinct column or labels would overlap in the same cell.
-                label2.SetValue(Grid.RowProperty, 0);
-                label2.SetValue(Grid.ColumnProperty, 0);
-                label2.SetValue(Xamarin.Forms.View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
-                label2.SetBinding(Label.TextProperty, "NomeDisciplina");
-                label2.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Small"));
-                grid1.Children.Add(label2);
+                nomeDisciplinaLabel.SetValue(Grid.RowProperty, 0);
+                nomeDisciplinaLabel.SetValue(Grid.ColumnProperty, 0);
+                nomeDisciplinaLabel.SetValue(Xamarin.Forms.View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
+                nomeDisciplinaLabel.SetBinding(Label.TextProperty, "NomeDisciplina");
+                nomeDisciplinaLabel.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Small"));
+                grid.Children.Add(nomeDisciplinaLabel);
 
-                Label label4 = new Label();
-                label4.SetValue(Grid.RowProperty, 0);
-                label4.SetValue(Grid.ColumnProperty, 1);
-                label4.SetValue(Xamarin.Forms.View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
+                Label nota1Label = new Label();
+                nota1Label.SetValue(Grid.RowProperty, 0);
+                nota1Label.SetValue(Grid.ColumnProperty, 1);
+                nota1Label.SetValue(Xamarin.Forms.View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
                 // Grades are centred in their columns while the subject name keeps the default
                 // alignment.
-                label4.SetValue(Label.HorizontalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
-                label4.SetBinding(Label.TextProperty, "Nota1");
-                label4.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Small"));
-                grid1.Children.Add(label4);
+                nota1Label.SetValue(Label.HorizontalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
+                nota1Label.SetBinding(Label.TextProperty, "Nota1");
+                nota1Label.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Small"));
+                grid.Children.Add(nota1Label);
 
-                Label label6 = new Label();
-                label6.SetValue(Grid.RowProperty, 0);
-                label6.SetValue(Grid.ColumnProperty, 2);
-                label6.SetValue(Xamarin.Forms.View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
-                label6.SetValue(Label.HorizontalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
-                label6.SetBinding(Label.TextProperty, "Nota2");
-                label6.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Small"));
-                grid1.Children.Add(label6);
+                Label nota2Label = new Label();
+                nota2Label.SetValue(Grid.RowProperty, 0);
+                nota2Label.SetValue(Grid.ColumnProperty, 2);
+                nota2Label.SetValue(Xamarin.Forms.View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
+                nota2Label.SetValue(Label.HorizontalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
+                nota2Label.SetBinding(Label.TextProperty, "Nota2");
+                nota2Label.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Small"));
+                grid.Children.Add(nota2Label);
 
-                Label label8 = new Label();
-                label8.SetValue(Grid.RowProperty, 0);
-                label8.SetValue(Grid.ColumnProperty, 3);
-                label8.SetValue(Xamarin.Forms.View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
-                label8.SetValue(Label.HorizontalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
-                label8.SetBinding(Label.TextProperty, "Nota3");
-                label8.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Small"));
-                grid1.Children.Add(label8);
+                Label nota3Label = new Label();
+                nota3Label.SetValue(Grid.RowProperty, 0);
+                nota3Label.SetValue(Grid.ColumnProperty, 3);
+                nota3Label.SetValue(Xamarin.Forms.View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
+                nota3Label.SetValue(Label.HorizontalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
+                nota3Label.SetBinding(Label.TextProperty, "Nota3");
+                nota3Label.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Small"));
+                grid.Children.Add(nota3Label);
 
-                Label label10 = new Label();
-                label10.SetValue(Grid.RowProperty, 0);
-                label10.SetValue(Grid.ColumnProperty, 4);
-                label10.SetValue(Xamarin.Forms.View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
-                label10.SetValue(Label.HorizontalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
-                label10.SetBinding(Label.TextProperty, "Nota4");
-                label10.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Small"));
-                grid1.Children.Add(label10);
-                return grid1;
+                Label nota4Label = new Label();
+                nota4Label.SetValue(Grid.RowProperty, 0);
+                nota4Label.SetValue(Grid.ColumnProperty, 4);
+                nota4Label.SetValue(Xamarin.Forms.View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
+                nota4Label.SetValue(Label.HorizontalTextAlignmentProperty, new TextAlignmentConverter().ConvertFromInvariantString("Center"));
+                nota4Label.SetBinding(Label.TextProperty, "Nota4");
+                nota4Label.SetValue(Label.FontSizeProperty, new FontSizeConverter().ConvertFromInvariantString("Small"));
+                grid.Children.Add(nota4Label);
+                return grid;
             }
         }
     }

@@ -5,9 +5,9 @@ namespace dalrabex.Views.Pagamentos
 {
     public partial class MBWayPaymentPage : BaseView
     {
-        private object CreateRefeicaoTemplate() => new wh().LoadDataTemplate();
+        private object CreateRefeicaoTemplate() => new RefeicaoTemplateLoader().LoadDataTemplate();
 
-        private sealed partial class wh
+        private sealed partial class RefeicaoTemplateLoader
         {
             /// <summary>
             /// Builds a new row tree on every call, so rows share no views. The bindings have no

@@ -21,7 +21,7 @@ namespace dalrabex.Views.Professor
     
     public partial class ResumoFaltasProfessorDetailPage : global::dalrabex.Views.Base.BaseView
     {
-        private sealed partial class arb
+        private sealed partial class DetalheDoRegistoTemplateLoader
         {
             /// <summary>
             /// Builds one absence card for the item template: date on the left, then a "Dias" badge
@@ -50,59 +50,59 @@ namespace dalrabex.Views.Professor
                 grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
                 grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
 
-                var stackLayout = new StackLayout { Spacing = 2d };
+                var dataLayout = new StackLayout { Spacing = 2d };
                 // Column indices 0, 1 and 2 must match the three column definitions above.
-                Grid.SetColumn(stackLayout, 0);
-                stackLayout.Children.Add(new Label { Text = "📅", FontSize = 16d });
-                var label1 = new Label { FontSize = 15d, FontAttributes = FontAttributes.Bold };
+                Grid.SetColumn(dataLayout, 0);
+                dataLayout.Children.Add(new Label { Text = "📅", FontSize = 16d });
+                var dataFaltaLabel = new Label { FontSize = 15d, FontAttributes = FontAttributes.Bold };
                 // These bindings resolve against each item's BindingContext by property name.
                 // nameof keeps them in step if DetalheDoRegisto is renamed, but the item type
                 // itself is not checked at runtime.
-                label1.SetBinding(Label.TextProperty, new Binding(nameof(DetalheDoRegisto.DataFalta)));
-                stackLayout.Children.Add(label1);
-                grid.Children.Add(stackLayout);
+                dataFaltaLabel.SetBinding(Label.TextProperty, new Binding(nameof(DetalheDoRegisto.DataFalta)));
+                dataLayout.Children.Add(dataFaltaLabel);
+                grid.Children.Add(dataLayout);
 
-                var border1 = new Border
+                var diasBadge = new Border
                 {
                     Padding = new Thickness(10d, 6d),
                     StrokeThickness = 0d,
                     VerticalOptions = LayoutOptions.Center,
                     StrokeShape = new RoundRectangle { CornerRadius = new CornerRadius(8d) }
                 };
-                Grid.SetColumn(border1, 1);
-                border1.SetAppTheme<object>(VisualElement.BackgroundColorProperty, GetResource("GrauIconBackgroundLight"), GetResource("GrauIconBackgroundDark"));
-                var stackLayout1 = new StackLayout { Spacing = 2d };
-                var label2 = new Label { Text = "Dias", FontSize = 10d, HorizontalOptions = LayoutOptions.Center };
+                Grid.SetColumn(diasBadge, 1);
+                diasBadge.SetAppTheme<object>(VisualElement.BackgroundColorProperty, GetResource("GrauIconBackgroundLight"), GetResource("GrauIconBackgroundDark"));
+                var diasLayout = new StackLayout { Spacing = 2d };
+                var diasTitleLabel = new Label { Text = "Dias", FontSize = 10d, HorizontalOptions = LayoutOptions.Center };
                 // The text colors are the badge background keys swapped, dark key in light mode
                 // and light key in dark mode, so the text contrasts with its own badge background.
-                label2.SetAppTheme<object>(Label.TextColorProperty, GetResource("GrauIconBackgroundDark"), GetResource("GrauIconBackgroundLight"));
-                stackLayout1.Children.Add(label2);
-                var label3 = new Label { FontSize = 16d, FontAttributes = FontAttributes.Bold, HorizontalOptions = LayoutOptions.Center };
-                label3.SetBinding(Label.TextProperty, new Binding(nameof(DetalheDoRegisto.Dias)));
-                label3.SetAppTheme<object>(Label.TextColorProperty, GetResource("GrauIconBackgroundDark"), GetResource("GrauIconBackgroundLight"));
-                stackLayout1.Children.Add(label3);
-                border1.Content = stackLayout1;
-                grid.Children.Add(border1);
+                diasTitleLabel.SetAppTheme<object>(Label.TextColorProperty, GetResource("GrauIconBackgroundDark"), GetResource("GrauIconBackgroundLight"));
+                diasLayout.Children.Add(diasTitleLabel);
+                var diasLabel = new Label { FontSize = 16d, FontAttributes = FontAttributes.Bold, HorizontalOptions = LayoutOptions.Center };
+                diasLabel.SetBinding(Label.TextProperty, new Binding(nameof(DetalheDoRegisto.Dias)));
+                diasLabel.SetAppTheme<object>(Label.TextColorProperty, GetResource("GrauIconBackgroundDark"), GetResource("GrauIconBackgroundLight"));
+                diasLayout.Children.Add(diasLabel);
+                diasBadge.Content = diasLayout;
+                grid.Children.Add(diasBadge);
 
-                var border2 = new Border
+                var temposBadge = new Border
                 {
                     Padding = new Thickness(10d, 6d),
                     StrokeThickness = 0d,
                     VerticalOptions = LayoutOptions.Center,
                     StrokeShape = new RoundRectangle { CornerRadius = new CornerRadius(8d) }
                 };
-                Grid.SetColumn(border2, 2);
-                border2.SetAppTheme<object>(VisualElement.BackgroundColorProperty, GetResource("SuccessBackgroundLight"), GetResource("SuccessBackgroundDark"));
-                var stackLayout2 = new StackLayout { Spacing = 2d };
-                var label4 = new Label { Text = "Tempos", FontSize = 10d, HorizontalOptions = LayoutOptions.Center };
-                label4.SetAppTheme<object>(Label.TextColorProperty, GetResource("SuccessTextLight"), GetResource("SuccessTextDark"));
-                stackLayout2.Children.Add(label4);
-                var label5 = new Label { FontSize = 16d, FontAttributes = FontAttributes.Bold, HorizontalOptions = LayoutOptions.Center };
-                label5.SetBinding(Label.TextProperty, new Binding(nameof(DetalheDoRegisto.Tempos)));
-                label5.SetAppTheme<object>(Label.TextColorProperty, GetResource("SuccessTextLight"), GetResource("SuccessTextDark"));
-                stackLayout2.Children.Add(label5);
-                border2.Content = stackLayout2;
-                grid.Children.Add(border2);
+                Grid.SetColumn(temposBadge, 2);
+                temposBadge.SetAppTheme<object>(VisualElement.BackgroundColorProperty, GetResource("SuccessBackgroundLight"), GetResource("SuccessBackgroundDark"));
+                var temposLayout = new StackLayout { Spacing = 2d };
+                var temposTitleLabel = new Label { Text = "Tempos", FontSize = 10d, HorizontalOptions = LayoutOptions.Center };
+                temposTitleLabel.SetAppTheme<object>(Label.TextColorProperty, GetResource("SuccessTextLight"), GetResource("SuccessTextDark"));
+                temposLayout.Children.Add(temposTitleLabel);
+                var temposLabel = new Label { FontSize = 16d, FontAttributes = FontAttributes.Bold, HorizontalOptions = LayoutOptions.Center };
+                temposLabel.SetBinding(Label.TextProperty, new Binding(nameof(DetalheDoRegisto.Tempos)));
+                temposLabel.SetAppTheme<object>(Label.TextColorProperty, GetResource("SuccessTextLight"), GetResource("SuccessTextDark"));
+                temposLayout.Children.Add(temposLabel);
+                temposBadge.Content = temposLayout;
+                grid.Children.Add(temposBadge);
 
                 // The grid becomes the card's only content, and the outer border supplies the
                 // padding, rounded corners and 8-unit gap below each card.
